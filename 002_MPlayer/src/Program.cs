@@ -60,14 +60,14 @@ namespace MPlayer
             FontHelper fonthelper = FontHelper.Instance;
             foreach (FontItem fi in p.FontList)
             {
-                _ = fonthelper.AddFontFace(Path.Combine(p.PRIRORIODirectory.Execute, fi.Filename) ?? "", fi.Index);
+                fonthelper.AddFontFace(Path.Combine(p.PRIRORIODirectory.Execute, fi.Filename) ?? "", fi.Index);
             }
             fonthelper.SetDefaultFont(FONTS.REGULAR);
 
             InteropHelper.ResisterLibrariesSearchPath(library_path);
 
             //Prepare for FFmpeg
-            FFmpeg.RegisterLibrary();
+            Media.FFmpeg.RegisterLibrary();
 
             //Init timer
             Event.InitTimer();
@@ -86,7 +86,7 @@ namespace MPlayer
             {
                 // The exception is reported and not rethrown, so the preferences below are still
                 // saved.
-                _ = Exceptions.ExceptionInfo(ex);
+                Exceptions.ExceptionInfo(ex);
             }
 
 

@@ -51,12 +51,12 @@ namespace MPlayer.Controls
 
             switch (advert.Type)
             {
-                case AdvertType.DateTime:
-                    // TypeIndex 0 means DateTime and 1 means Date, the same mapping that
+                case AdvertType.Date:
+                    // TypeIndex 0 means Date and 1 means Time, the same mapping that
                     // OnTypeChange reads back.
                     edtDateTime.TypeIndex = 0;
                     break;
-                case AdvertType.Date:
+                case AdvertType.Time:
                     edtDateTime.TypeIndex = 1;
                     break;
                 default:
@@ -140,10 +140,10 @@ namespace MPlayer.Controls
                 switch(e.SelectedIndex)
                 {
                     case 0:
-                        EditAdvert.Type = AdvertType.DateTime;
+                        EditAdvert.Type = AdvertType.Date;
                         break;
                     case 1:
-                        EditAdvert.Type = AdvertType.Date;
+                        EditAdvert.Type = AdvertType.Time;
                         break;
                 }
                 // The format is reset to 0 on every type change. An index other than 0 or 1 leaves

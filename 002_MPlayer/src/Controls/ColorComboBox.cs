@@ -153,7 +153,7 @@ namespace MPlayer.Controls
 					Brush = Brushes.Green;
 					break;
 
-				case FontColor.Aqua:
+				case FontColor.Cyan:
 					// Aqua and Cyan are the same colour in System.Drawing.
 					Brush = Brushes.Cyan;
 					break;
@@ -166,7 +166,7 @@ namespace MPlayer.Controls
 					Brush = Brushes.Pink;
 					break;
 
-				case FontColor.DoubleColor:
+				case FontColor.Rainbow:
 					// The gradient spans x 0 to 32 in drawing coordinates, not the swatch's own
 					// bounds, with seven colours at even sixths.
 					LinearGradientBrush lgb = new LinearGradientBrush(new Point(0, 0), new Point(16 * 2, 0), Color.Black, Color.Black);

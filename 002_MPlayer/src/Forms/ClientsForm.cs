@@ -8,9 +8,11 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using DevComponents.DotNetBar;
+using Command = MPlayer.Net.Command;
 using MPlayer.Net;
 using MPlayer.Data;
 using MPlayer.Library.Common;
+using MPlayer.Library.Common.ComponentModel;
 using MPlayer.Options;
 using MPlayer.Typeref;
 using MPlayer.Documents;
@@ -57,7 +59,7 @@ namespace MPlayer.Forms
 		private List<ClientDataItem> _lstClient = new List<ClientDataItem>();
 		private SortableBindingList<ClientDataItem> _clientDataSource = new SortableBindingList<ClientDataItem>();
 
-		private SendInfo[] _sendInfos;
+		private Forms.SendInfo[] _sendInfos;
 		private int _sendTotalBytes;
 
 		private DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn _colCheck;
@@ -239,7 +241,7 @@ namespace MPlayer.Forms
 			superTooltip.SetSuperTooltip(ptbClientButton, new SuperTooltipInfo { BodyText = Resources.DLG_Client_ToolTip_ClientButton });
 
 			txtNumCores.Value = Singleton<Preference>.Instance.NumCores;
-			txtNumCores.MaxValue = Environment.ProcessorCount;
+			txtNumCores.MaxValue = System.Environment.ProcessorCount;
 
 			btnRefresh.Click += (s, e) => clientRefresh();
 			btnSelectAll.Click += (s, e) => selectAll();
@@ -837,9 +839,9 @@ namespace MPlayer.Forms
 		#endregion
 
 		#region Functions
-		private SendInfo[] getSendInfo()
+		private Forms.SendInfo[] getSendInfo()
 		{
-			var result = new List<SendInfo>();
+			var result = new List<Forms.SendInfo>();
 
 			var reference = Singleton<Preference>.Instance;
 			var dirs = reference.PRIRORIODirectory;
@@ -848,7 +850,7 @@ namespace MPlayer.Forms
 			if(_document != null)
 			{
 				// 설정 파일
-				var boardInfo = new SendInfo();
+				var boardInfo = new Forms.SendInfo();
 				boardInfo.Dir = dirs.Temp;
 				boardInfo.Target = "Board.config";
 				boardInfo.IsTempFile = true;
@@ -866,7 +868,7 @@ namespace MPlayer.Forms
 						return;
 					}
 
-					var advertInfo = new SendInfo();
+					var advertInfo = new Forms.SendInfo();
 					advertInfo.Dir = dirs.Temp;
 					// The number has at least four digits, for example index 7 gives
 					// "ADV_0007_...". It advances before Export, so a failed export leaves a gap.
@@ -884,7 +886,7 @@ namespace MPlayer.Forms
 				_document.ImageList.ForEach(i =>
 				{
 					var filename = Path.GetFileName(i.Media);
-					var imgInfo = new SendInfo
+					var imgInfo = new Forms.SendInfo
 					{
 						Dir = Path.GetDirectoryName(i.Media),
 						Source = filename ?? "",
@@ -902,7 +904,7 @@ namespace MPlayer.Forms
 				_document.MovieList.ForEach(i =>
 				{
 					var filename = Path.GetFileName(i.Media);
-					var movInfo = new SendInfo
+					var movInfo = new Forms.SendInfo
 					{
 						Dir = Path.GetDirectoryName(i.Media),
 						Source = filename ?? "",

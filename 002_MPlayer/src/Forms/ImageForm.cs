@@ -257,10 +257,10 @@ namespace MPlayer.Forms
         {
           switch (info.ViewFormat)
           {
-            case ImageViewFormat.SingleFrame:
+            case ImageViewFormat.FORMAT_IMAGE:
               btnSplit.Enabled = true;
               break;
-            case ImageViewFormat.MultiFrame:
+            case ImageViewFormat.FORMAT_MOVIE:
               btnMerge.Enabled = true;
               break;
             case ImageViewFormat.Unknown:

@@ -682,7 +682,7 @@ namespace MPlayer.Forms
                     if (form.ShowDialog() == DialogResult.OK)
                     {
                         // USB export writes the player only. Web export writes the content only.
-                        if (docForm.Export(form.SelectedDrive, exportContent: false, exportPlayer: true))
+                        if (docForm.Export(form.SelectedDrive, remote: false, config: true))
                         {
                             MessageBoxEx.Show(Properties.Resources.ExportSuccess);
                         }
@@ -720,7 +720,7 @@ namespace MPlayer.Forms
                 };
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    if (docForm.Export(dialog.SelectedPath, exportContent: true, exportPlayer: false))
+                    if (docForm.Export(dialog.SelectedPath, remote: true, config: false))
                     {
                         MessageBoxEx.Show(Properties.Resources.ExportSuccess);
                     }

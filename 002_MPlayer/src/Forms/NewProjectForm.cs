@@ -97,7 +97,7 @@ namespace MPlayer.Forms
                 txtLedHeight.MaxValue = si.MaxHeight;
             };
 
-            Common.Utils.ComboBox_SelectIndex(cmbLedModel, Enum.GetName(typeof(SIGNBOARD), SIGNBOARD.UNI_1280X720));
+            Library.Common.Utils.ComboBox_SelectIndex(cmbLedModel, Enum.GetName(typeof(SIGNBOARD), SIGNBOARD.UNI_1280X720));
             // The values are set before their ValueChanged handlers are attached, so the start-up
             // values skip CheckWidth and CheckHeight until the explicit call at the end.
             txtLedWidth.Value = 192;
@@ -109,12 +109,12 @@ namespace MPlayer.Forms
             cmbLedDuty.Items.Clear();
             cmbLedDuty.Items.AddRange(Enum.GetNames(typeof(DUTY)));
             // The duty and data line lists are hidden and disabled, so these properties keep the
-            // defaults D1o8 and N_LINE.
+            // defaults DUTY_8 and DATALINE_1.
             cmbLedDuty.SelectedIndexChanged += (s, e) =>
             {
                 this.Duty = (DUTY)Enum.Parse(typeof(DUTY), cmbLedDuty.Items[cmbLedDuty.SelectedIndex].ToString());
             };
-            Common.Utils.ComboBox_SelectIndex(cmbLedDuty, Enum.GetName(typeof(DUTY), DUTY.D1o8));
+            Library.Common.Utils.ComboBox_SelectIndex(cmbLedDuty, Enum.GetName(typeof(DUTY), DUTY.DUTY_8));
 
             cmbLedDataLine.Items.Clear();
             cmbLedDataLine.Items.AddRange(Enum.GetNames(typeof(DATA_LINE)));
@@ -122,7 +122,7 @@ namespace MPlayer.Forms
             {
                 this.DataLine = (DATA_LINE)Enum.Parse(typeof(DATA_LINE), cmbLedDataLine.Items[cmbLedDataLine.SelectedIndex].ToString());
             };
-            Common.Utils.ComboBox_SelectIndex(cmbLedDataLine, Enum.GetName(typeof(DATA_LINE), DATA_LINE.N_LINE));
+            Library.Common.Utils.ComboBox_SelectIndex(cmbLedDataLine, Enum.GetName(typeof(DATA_LINE), DATA_LINE.DATALINE_1));
             
             txtProjectName.Text = Resources.NewDocument;
             this.chkShowStartup.Checked = true;

@@ -185,7 +185,7 @@ namespace MPlayer.Forms
                     cmbDirection.SelectedIndex = _boardConfig.Direction ? 1 : 0;
 
                 if (cmbImgFormat.Items.Count > 0)
-                    cmbImgFormat.SelectedIndex = Singleton<Preference>.Instance.ImageFormat == IMAGE_FORMAT.Zlib ? 0 : 1;
+                    cmbImgFormat.SelectedIndex = Singleton<Preference>.Instance.ImageFormat == IMAGE_FORMAT.ZLIB ? 0 : 1;
             }
         }
 

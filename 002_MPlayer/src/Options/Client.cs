@@ -9,6 +9,11 @@ namespace MPlayer.Options
 {
     public class Client
     {
+        /// <summary>
+        /// The address the add-client dialog starts with.
+        /// </summary>
+        public const string DEFAULT_IPADDR = "127.0.0.1";
+
         private CNM_Config _config;
 
         /// <summary>

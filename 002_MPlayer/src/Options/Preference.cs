@@ -13,6 +13,8 @@ using MPlayer.Typeref;
 
 namespace MPlayer.Options
 {
+    using Environment = System.Environment;
+
     /// <summary>
     /// Application settings singleton stored as JSON under the local AppData folder; JsonIgnore
     /// members are rebuilt on each start and never saved.

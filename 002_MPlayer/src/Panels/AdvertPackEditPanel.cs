@@ -176,10 +176,10 @@ namespace MPlayer.Panels
             {
                 this.EffectTime = advertPack.EffectPlay;
                 this.WaitTime = advertPack.EffectWait;
-                // With no preview advert, the wait label and minimum are those of a Music advert.
-                switch (advert?.Type ?? Data.AdvertType.Music)
+                // With no preview advert, the wait label and minimum are those of no advert type.
+                switch (advert?.Type ?? Data.AdvertType.None)
                 {
-                    case Data.AdvertType.Video:
+                    case Data.AdvertType.Movie:
                     case Data.AdvertType.History:
                         this.lblWaitTime.Text = Resources.RepeatCount;
                         this.tbWaitTime.MinValue = 1;

@@ -132,8 +132,8 @@ namespace MPlayer.Panels
             switch (cbxType.SelectedIndex)
             {
                 // Any other index maps to AdvertType.None.
-                case 0: type = AdvertType.TempFormat; break;
-                case 1: type = AdvertType.HumiFormat; break;
+                case 0: type = AdvertType.Temp; break;
+                case 1: type = AdvertType.Humi; break;
                 default: break;
             }
             // Raised before the formats are refilled, so handlers see an empty format list.

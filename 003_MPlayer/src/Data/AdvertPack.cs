@@ -291,7 +291,7 @@ namespace MPlayer.Data
                 d.SetViewSize(ScreenWidth, ScreenHeight);
                 // The drawer is given the movie tick divided by 10 as its time base.
                 d.UpdateDrawer(0, 0, Event.GetResTick(Event.ResTick.Movie) / 10);
-                layer.Draw(d, new Rectangle(0, 0, ScreenWidth, ScreenHeight));
+                layer.Draw(d, new Rectangle(0, 0, ScreenWidth, ScreenHeight), 0, 0);
             }
 
             // Items returns a locked copy, so drawing iterates a snapshot and the list may change

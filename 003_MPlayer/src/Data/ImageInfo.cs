@@ -74,7 +74,7 @@ namespace MPlayer.Data
                         }
                         else
                         {
-                            bin = new PRIRORIOBinary((fmt == Documents.IMAGE_FORMAT.JPEG) ? PRIRORIOType.JPEG : PRIRORIOType.PNG, doc.Signboard.Width, doc.Signboard.Height);
+                            bin = new PRIRORIOBinary((fmt == Documents.IMAGE_FORMAT.JPEG) ? PRIRORIOType.JpegImage : PRIRORIOType.ZlibImage, doc.Signboard.Width, doc.Signboard.Height);
                         }
                         break;
                     case ImageViewFormat.FORMAT_MOVIE:
@@ -85,7 +85,7 @@ namespace MPlayer.Data
                         }
                         else
                         {
-                            bin = new PRIRORIOBinary((fmt == Documents.IMAGE_FORMAT.JPEG) ? PRIRORIOType.JPEGMovie : PRIRORIOType.PNGMovie, doc.Signboard.Width, doc.Signboard.Height);
+                            bin = new PRIRORIOBinary((fmt == Documents.IMAGE_FORMAT.JPEG) ? PRIRORIOType.JpegMovie : PRIRORIOType.ZlibMovie, doc.Signboard.Width, doc.Signboard.Height);
                         }
 
                         

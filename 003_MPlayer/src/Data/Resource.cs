@@ -22,12 +22,15 @@ namespace MPlayer.Data
         ZlibIcon = 11,
 
         TypeUnknow = 12,
+
+        NONE = TypeUnknow,
     }
 
     public enum ImageViewFormat
     {
         FORMAT_IMAGE = 0,
-        FORMAT_MOVIE = 1
+        FORMAT_MOVIE = 1,
+        Unknown = 2
     }
 
     public enum AdvertType
@@ -44,12 +47,35 @@ namespace MPlayer.Data
         Dust10,
         Dust25,
         Clock,
-        None
+        None,
+        History,
+
+        TEXT = Text,
+        IMAGE = Image,
+        MOVIE = Movie,
+        DATE = Date,
+        TIME = Time,
+        TEMP = Temp,
+        HUMI = Humi,
+        CLOCK = Clock,
+        NONE = None,
+        Picture = Image,
+        DdayDate = DDay,
+        DdayTime = DTime,
+        Temper = Temp,
+        Temperature = Temp,
+        Humidity = Humi,
     }
 
     public enum ResourceType
     {
         Image,
-        Movie
+        Movie,
+
+        IMAGE = Image,
+        Picture = Image,
+        Bitmap = Image,
+        VIDEO = Movie,
+        Video = Movie,
     }
 }

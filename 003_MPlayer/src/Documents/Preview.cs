@@ -28,6 +28,14 @@ namespace MPlayer.Documents
     {
         M10 = 0,
         M20 = 1,
-        M30 = 2
+        M30 = 2,
+        T1000 = 3,
+        UNI_512x64 = 4,
+        UNI_576x96 = 5,
+        UNI_1280X720 = 6,
+        MIP = 7,
+        M320 = 8,
+        MPS101 = 9,
+        NONE = -1
     }
 }

@@ -15,6 +15,11 @@ namespace MPlayer.EffectService
         Special,        // 6
         None,           // 7
         Auto,           // 8
+
+        View = Emerge,
+        Char = Character,
+        Zoom = Stretch,
+        Effect3D = Special,
     }
 
     /// <summary>

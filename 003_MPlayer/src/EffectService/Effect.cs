@@ -1290,7 +1290,7 @@ namespace MPlayer.EffectService {
             switch ((Special)Index) {
                 #region Circular Effect
 
-                case Special.Circular:
+                case Special.Back_3D:
 
                     #region Circular's Effect : Reset
 

@@ -16,6 +16,10 @@ namespace MPlayer.Net
         BeginFileSend = 0xB1,
         FileData = 0xB2,
         EndFileSend = 0xBF,
+        CMD_REQ_NAME = 0x71,
+
+        TransferBegin = BeginTransfer,
+        TransferEnd = EndTransfer,
     }
 
     //----------------------------------------------------------

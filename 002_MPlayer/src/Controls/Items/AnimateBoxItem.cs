@@ -351,8 +351,8 @@ namespace MPlayer.Controls.Items
                         }
                         break;
                     case ResourceType.Video:
-                        var mInfo = FFmpeg.GetMediaInfo(item.Filename);
-                        var ffmpeg = new FFmpeg(item.Filename, surfWidth, surfHeight);
+                        var mInfo = Media.FFmpeg.GetMediaInfo(item.Filename);
+                        var ffmpeg = new Media.FFmpeg(item.Filename, surfWidth, surfHeight);
                         var frameCount = 0;
                         // The loop checks this flag before each frame. Clearing it ends the loop,
                         // and the frames read so far are still saved.
@@ -388,30 +388,30 @@ namespace MPlayer.Controls.Items
         }
 
         /// <summary>
-        /// A STATIC board gives XDT for pictures and XDH otherwise. On other boards, THYM format
-        /// gives CDT or CDH, and any other format gives DLT or DLH.
+        /// An MPS101 board gives GZip images or movies. On other boards, JPEG format gives Jpeg
+        /// images or movies, and any other format gives Zlib ones.
         /// </summary>
         private PRIRORIOType getPRIRORIOType(SIGNBOARD signboard, ResourceType type, IMAGE_FORMAT fmt)
         {
-            if (signboard == SIGNBOARD.STATIC)
+            if (signboard == SIGNBOARD.MPS101)
             {
                 if (type != ResourceType.Picture)
-                    return PRIRORIOType.XDH;
-                return PRIRORIOType.XDT;
+                    return PRIRORIOType.GZipMovie;
+                return PRIRORIOType.GZipImage;
             }
             else
             {
-                if (fmt == IMAGE_FORMAT.THYM)
+                if (fmt == IMAGE_FORMAT.JPEG)
                 {
                     if (type != ResourceType.Picture)
-                        return PRIRORIOType.CDH;
-                    return PRIRORIOType.CDT;
+                        return PRIRORIOType.JpegMovie;
+                    return PRIRORIOType.JpegImage;
                 }
                 else
                 {
                     if (type != ResourceType.Picture)
-                        return PRIRORIOType.DLH;
-                    return PRIRORIOType.DLT;
+                        return PRIRORIOType.ZlibMovie;
+                    return PRIRORIOType.ZlibImage;
                 }
             }
         }

@@ -8,6 +8,8 @@ using System.Windows.Forms;
 
 namespace MPlayer.Library.Common
 {
+    using Environment = System.Environment;
+
     public class Utils
     {
         public static void ComboBox_SelectIndex(ComboBox control, object value)
