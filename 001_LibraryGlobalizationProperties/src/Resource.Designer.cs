@@ -1,38 +1,6 @@
-namespace LibraryGlobalization.Properties {
-    
-    
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    public class Resource {
-        private static global::System.Resources.ResourceManager resourceMan;
-        private static global::System.Globalization.CultureInfo resourceCulture;
-        
-        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal Resource() {
-        }
-        
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        public static global::System.Resources.ResourceManager ResourceManager {
-            get {
-                if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("LibraryGlobalization.Properties.Resource", typeof(Resource).Assembly);
-                    resourceMan = temp;
-                }
-                return resourceMan;
-            }
-        }
-        
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        public static global::System.Globalization.CultureInfo Culture {
-            get {
-                return resourceCulture;
-            }
-            set {
-                resourceCulture = value;
-            }
-        }
-        
+namespace MPlayer.Properties {
+    // More of the strongly-typed resource class of Resources.Designer.cs.
+    internal partial class Resources {
         public static string AdapterDHCP {
             get {
                 return ResourceManager.GetString("AdapterDHCP", resourceCulture);
@@ -294,24 +262,6 @@ namespace LibraryGlobalization.Properties {
         public static string Cut {
             get {
                 return ResourceManager.GetString("Cut", resourceCulture);
-            }
-        }
-
-        public static string DateFmtLang01 {
-            get {
-                return ResourceManager.GetString("DateFmtLang01", resourceCulture);
-            }
-        }
-        
-        public static string DateFmtLang02 {
-            get {
-                return ResourceManager.GetString("DateFmtLang02", resourceCulture);
-            }
-        }
-        
-        public static string DateFmtLang03 {
-            get {
-                return ResourceManager.GetString("DateFmtLang03", resourceCulture);
             }
         }
 

@@ -1,4 +1,4 @@
-using MagiColor.Network.UdpSearch;
+using MagiColor.Network;
 using Newtonsoft.Json;
 using System;
 using System.Linq;

@@ -197,8 +197,8 @@ namespace MPlayer.Data
             {
                 int size = 0;
 
-                // signature
-                fs.Write(System.Text.Encoding.ASCII.GetBytes(PRIRORIO_SIGNATURE), 0, PRIRORIO_SIGNATURE.Length);
+                // signature: the header field holds its first 4 bytes
+                fs.Write(System.Text.Encoding.ASCII.GetBytes(PRIRORIO_SIGNATURE), 0, 4);
                 // format
                 switch (Type)
                 {
@@ -283,7 +283,7 @@ namespace MPlayer.Data
 
             // Check PRIRORIO Signature
             string signature = System.Text.Encoding.ASCII.GetString(reader.ReadBytes(4));
-            if (!PRIRORIO_SIGNATURE.Equals(signature))
+            if (!PRIRORIO_SIGNATURE.Substring(0, 4).Equals(signature))
                 return false;
 
             // Get Format & Type

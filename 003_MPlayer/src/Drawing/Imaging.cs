@@ -75,7 +75,10 @@ namespace MPlayer.Drawing
             nHeight = Math.Max(nHeight, 1);
 
             newImage = new Bitmap(nWidth, nHeight);
-            newImage.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+            // Under Mono's libgdiplus a bitmap made in memory reports 0 dpi, which SetResolution
+            // rejects; such a bitmap keeps the default resolution.
+            if (image.HorizontalResolution > 0 && image.VerticalResolution > 0)
+                newImage.SetResolution(image.HorizontalResolution, image.VerticalResolution);
             
             using (Graphics g = Graphics.FromImage(newImage))
             {

@@ -9,7 +9,7 @@ namespace MPlayer.Properties {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class Resources {
+    internal partial class Resources {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
@@ -412,6 +412,1943 @@ namespace MPlayer.Properties {
             get {
                 object obj = ResourceManager.GetObject("rgx_effect_50", resourceCulture);
                 return ((byte[])(obj));
+            }
+        }
+        internal static string AdtArea_Panel_ToolTip_FitArea {
+            get {
+                return ResourceManager.GetString("AdtArea_Panel_ToolTip_FitArea", resourceCulture);
+            }
+        }
+        
+        internal static string AdtArea_Panel_ToolTip_FitHeight {
+            get {
+                return ResourceManager.GetString("AdtArea_Panel_ToolTip_FitHeight", resourceCulture);
+            }
+        }
+        
+        internal static string AdtArea_Panel_ToolTip_FitWidth {
+            get {
+                return ResourceManager.GetString("AdtArea_Panel_ToolTip_FitWidth", resourceCulture);
+            }
+        }
+        
+        internal static string AdvertTempHumi {
+            get {
+                return ResourceManager.GetString("AdvertTempHumi", resourceCulture);
+            }
+        }
+        
+        internal static string BarAdvertBkgnd {
+            get {
+                return ResourceManager.GetString("BarAdvertBkgnd", resourceCulture);
+            }
+        }
+        
+        internal static string BarAdvertEffect {
+            get {
+                return ResourceManager.GetString("BarAdvertEffect", resourceCulture);
+            }
+        }
+        
+        internal static string BarAdvertProp {
+            get {
+                return ResourceManager.GetString("BarAdvertProp", resourceCulture);
+            }
+        }
+        
+        internal static string BarClockEdit {
+            get {
+                return ResourceManager.GetString("BarClockEdit", resourceCulture);
+            }
+        }
+        
+        internal static string BarDateEdit {
+            get {
+                return ResourceManager.GetString("BarDateEdit", resourceCulture);
+            }
+        }
+        
+        internal static string BarImageEdit {
+            get {
+                return ResourceManager.GetString("BarImageEdit", resourceCulture);
+            }
+        }
+        
+        internal static string BarMovieEdit {
+            get {
+                return ResourceManager.GetString("BarMovieEdit", resourceCulture);
+            }
+        }
+        
+        internal static string BarTempEdit {
+            get {
+                return ResourceManager.GetString("BarTempEdit", resourceCulture);
+            }
+        }
+        
+        internal static string BarTextEdit {
+            get {
+                return ResourceManager.GetString("BarTextEdit", resourceCulture);
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_01 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_01", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_02 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_02", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_03 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_03", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_04 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_04", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_05 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_05", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_06 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_06", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_07 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_07", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_08 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_08", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_09 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_09", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_10 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_10", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_11 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_11", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_12 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_12", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_13 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_13", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_14 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_14", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_15 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_15", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_16 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_17 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_17", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_18 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_18", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_19 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_19", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_20 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_20", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_21 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_21", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_22 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_22", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_23 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_23", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_24 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_24", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_25 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_25", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap bg_ani_26 {
+            get {
+                object obj = ResourceManager.GetObject("bg_ani_26", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_00 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_00", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_01 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_01", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_02 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_02", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_03 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_03", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_04 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_04", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_05 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_05", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_06 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_06", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_07 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_07", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_08 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_08", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_09 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_09", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_10 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_10", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_11 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_11", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_12 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_12", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_13 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_13", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_14 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_14", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_15 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_15", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_16 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_16", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_17 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_17", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_18 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_18", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_19 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_19", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_20 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_20", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_21 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_21", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_22 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_22", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_23 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_23", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_24 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_24", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] bkgnd_25 {
+            get {
+                object obj = ResourceManager.GetObject("bkgnd_25", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static string BkgndItems {
+            get {
+                return ResourceManager.GetString("BkgndItems", resourceCulture);
+            }
+        }
+        
+        internal static string BTN_Cancel {
+            get {
+                return ResourceManager.GetString("BTN_Cancel", resourceCulture);
+            }
+        }
+        
+        internal static string BTN_Close {
+            get {
+                return ResourceManager.GetString("BTN_Close", resourceCulture);
+            }
+        }
+        
+        internal static string BTN_OK {
+            get {
+                return ResourceManager.GetString("BTN_OK", resourceCulture);
+            }
+        }
+        
+        internal static System.Drawing.Bitmap check {
+            get {
+                object obj = ResourceManager.GetObject("check", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static byte[] clock_bg_000 {
+            get {
+                object obj = ResourceManager.GetObject("clock_bg_000", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] clock_bg_001 {
+            get {
+                object obj = ResourceManager.GetObject("clock_bg_001", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] clock_bg_002 {
+            get {
+                object obj = ResourceManager.GetObject("clock_bg_002", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] clock_bg_003 {
+            get {
+                object obj = ResourceManager.GetObject("clock_bg_003", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] clock_bg_004 {
+            get {
+                object obj = ResourceManager.GetObject("clock_bg_004", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] clock_bg_005 {
+            get {
+                object obj = ResourceManager.GetObject("clock_bg_005", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] clock_bg_006 {
+            get {
+                object obj = ResourceManager.GetObject("clock_bg_006", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] clock_bg_007 {
+            get {
+                object obj = ResourceManager.GetObject("clock_bg_007", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] clock_bg_008 {
+            get {
+                object obj = ResourceManager.GetObject("clock_bg_008", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] clock_bg_009 {
+            get {
+                object obj = ResourceManager.GetObject("clock_bg_009", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] clock_bg_010 {
+            get {
+                object obj = ResourceManager.GetObject("clock_bg_010", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] clock_bg_011 {
+            get {
+                object obj = ResourceManager.GetObject("clock_bg_011", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] clock_bg_012 {
+            get {
+                object obj = ResourceManager.GetObject("clock_bg_012", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] clock_bg_013 {
+            get {
+                object obj = ResourceManager.GetObject("clock_bg_013", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] clock_bg_014 {
+            get {
+                object obj = ResourceManager.GetObject("clock_bg_014", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] clock_bg_015 {
+            get {
+                object obj = ResourceManager.GetObject("clock_bg_015", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] clock_bg_016 {
+            get {
+                object obj = ResourceManager.GetObject("clock_bg_016", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] clock_bg_017 {
+            get {
+                object obj = ResourceManager.GetObject("clock_bg_017", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] clock_bg_018 {
+            get {
+                object obj = ResourceManager.GetObject("clock_bg_018", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clock_preview_00 {
+            get {
+                object obj = ResourceManager.GetObject("clock_preview_00", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clock_preview_01 {
+            get {
+                object obj = ResourceManager.GetObject("clock_preview_01", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clock_preview_02 {
+            get {
+                object obj = ResourceManager.GetObject("clock_preview_02", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clock_preview_03 {
+            get {
+                object obj = ResourceManager.GetObject("clock_preview_03", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clock_preview_04 {
+            get {
+                object obj = ResourceManager.GetObject("clock_preview_04", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clock_preview_05 {
+            get {
+                object obj = ResourceManager.GetObject("clock_preview_05", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clock_preview_06 {
+            get {
+                object obj = ResourceManager.GetObject("clock_preview_06", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clock_preview_07 {
+            get {
+                object obj = ResourceManager.GetObject("clock_preview_07", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clock_preview_08 {
+            get {
+                object obj = ResourceManager.GetObject("clock_preview_08", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clock_preview_09 {
+            get {
+                object obj = ResourceManager.GetObject("clock_preview_09", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clock_preview_10 {
+            get {
+                object obj = ResourceManager.GetObject("clock_preview_10", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clock_preview_11 {
+            get {
+                object obj = ResourceManager.GetObject("clock_preview_11", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clock_preview_12 {
+            get {
+                object obj = ResourceManager.GetObject("clock_preview_12", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clock_preview_13 {
+            get {
+                object obj = ResourceManager.GetObject("clock_preview_13", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clock_preview_14 {
+            get {
+                object obj = ResourceManager.GetObject("clock_preview_14", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clock_preview_15 {
+            get {
+                object obj = ResourceManager.GetObject("clock_preview_15", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clock_preview_16 {
+            get {
+                object obj = ResourceManager.GetObject("clock_preview_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clock_preview_17 {
+            get {
+                object obj = ResourceManager.GetObject("clock_preview_17", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap clock_preview_18 {
+            get {
+                object obj = ResourceManager.GetObject("clock_preview_18", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string ClockColor_Aqua {
+            get {
+                return ResourceManager.GetString("ClockColor_Aqua", resourceCulture);
+            }
+        }
+        
+        internal static string ClockColor_Blue {
+            get {
+                return ResourceManager.GetString("ClockColor_Blue", resourceCulture);
+            }
+        }
+        
+        internal static string ClockColor_Green {
+            get {
+                return ResourceManager.GetString("ClockColor_Green", resourceCulture);
+            }
+        }
+        
+        internal static string ClockColor_Orange {
+            get {
+                return ResourceManager.GetString("ClockColor_Orange", resourceCulture);
+            }
+        }
+        
+        internal static string ClockColor_Pink {
+            get {
+                return ResourceManager.GetString("ClockColor_Pink", resourceCulture);
+            }
+        }
+        
+        internal static string ClockColor_Purple {
+            get {
+                return ResourceManager.GetString("ClockColor_Purple", resourceCulture);
+            }
+        }
+        
+        internal static string ClockColor_Red {
+            get {
+                return ResourceManager.GetString("ClockColor_Red", resourceCulture);
+            }
+        }
+        
+        internal static string ClockColor_Yellow {
+            get {
+                return ResourceManager.GetString("ClockColor_Yellow", resourceCulture);
+            }
+        }
+        
+        internal static string ClockHandColorLabel {
+            get {
+                return ResourceManager.GetString("ClockHandColorLabel", resourceCulture);
+            }
+        }
+        
+        internal static string ClockHourLabel {
+            get {
+                return ResourceManager.GetString("ClockHourLabel", resourceCulture);
+            }
+        }
+        
+        internal static string ClockMinLabel {
+            get {
+                return ResourceManager.GetString("ClockMinLabel", resourceCulture);
+            }
+        }
+        
+        internal static string ClockSecLabel {
+            get {
+                return ResourceManager.GetString("ClockSecLabel", resourceCulture);
+            }
+        }
+        
+        internal static string ClockTransparencyLabel {
+            get {
+                return ResourceManager.GetString("ClockTransparencyLabel", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_AddClient_IPAddress {
+            get {
+                return ResourceManager.GetString("DLG_AddClient_IPAddress", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_AddClient_MSG_IPEmpty {
+            get {
+                return ResourceManager.GetString("DLG_AddClient_MSG_IPEmpty", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_AddClient_Multiple {
+            get {
+                return ResourceManager.GetString("DLG_AddClient_Multiple", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_AddClient_Name {
+            get {
+                return ResourceManager.GetString("DLG_AddClient_Name", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_AddClient_Port {
+            get {
+                return ResourceManager.GetString("DLG_AddClient_Port", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_AddClient_Title {
+            get {
+                return ResourceManager.GetString("DLG_AddClient_Title", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_AddClient_ToolTip_Multiple {
+            get {
+                return ResourceManager.GetString("DLG_AddClient_ToolTip_Multiple", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_AddClient {
+            get {
+                return ResourceManager.GetString("DLG_Client_AddClient", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_DG_DHCP {
+            get {
+                return ResourceManager.GetString("DLG_Client_DG_DHCP", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_DG_Group {
+            get {
+                return ResourceManager.GetString("DLG_Client_DG_Group", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_DG_IPAddress {
+            get {
+                return ResourceManager.GetString("DLG_Client_DG_IPAddress", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_DG_MACAddress {
+            get {
+                return ResourceManager.GetString("DLG_Client_DG_MACAddress", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_DG_Name {
+            get {
+                return ResourceManager.GetString("DLG_Client_DG_Name", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_DG_Port {
+            get {
+                return ResourceManager.GetString("DLG_Client_DG_Port", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_DG_Progress {
+            get {
+                return ResourceManager.GetString("DLG_Client_DG_Progress", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_DG_Remove {
+            get {
+                return ResourceManager.GetString("DLG_Client_DG_Remove", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_DG_Send {
+            get {
+                return ResourceManager.GetString("DLG_Client_DG_Send", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_IPChange {
+            get {
+                return ResourceManager.GetString("DLG_Client_IPChange", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_MSG_RemoveChecked {
+            get {
+                return ResourceManager.GetString("DLG_Client_MSG_RemoveChecked", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_MSG_RemoveClient {
+            get {
+                return ResourceManager.GetString("DLG_Client_MSG_RemoveClient", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_MSG_SendCancel {
+            get {
+                return ResourceManager.GetString("DLG_Client_MSG_SendCancel", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_NumCores {
+            get {
+                return ResourceManager.GetString("DLG_Client_NumCores", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_Refresh {
+            get {
+                return ResourceManager.GetString("DLG_Client_Refresh", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_RemoveClient {
+            get {
+                return ResourceManager.GetString("DLG_Client_RemoveClient", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_Rename {
+            get {
+                return ResourceManager.GetString("DLG_Client_Rename", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_SelectAll {
+            get {
+                return ResourceManager.GetString("DLG_Client_SelectAll", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_SendSelect {
+            get {
+                return ResourceManager.GetString("DLG_Client_SendSelect", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_Status_Error {
+            get {
+                return ResourceManager.GetString("DLG_Client_Status_Error", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_Status_Success {
+            get {
+                return ResourceManager.GetString("DLG_Client_Status_Success", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_Status_Wait {
+            get {
+                return ResourceManager.GetString("DLG_Client_Status_Wait", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_Title {
+            get {
+                return ResourceManager.GetString("DLG_Client_Title", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_ToolTip_ClientButton {
+            get {
+                return ResourceManager.GetString("DLG_Client_ToolTip_ClientButton", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_ToolTip_GroupEdit {
+            get {
+                return ResourceManager.GetString("DLG_Client_ToolTip_GroupEdit", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_ToolTip_RemoveChecked {
+            get {
+                return ResourceManager.GetString("DLG_Client_ToolTip_RemoveChecked", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_ToolTip_SendChecked {
+            get {
+                return ResourceManager.GetString("DLG_Client_ToolTip_SendChecked", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_ViewMode {
+            get {
+                return ResourceManager.GetString("DLG_Client_ViewMode", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Client_ViewMode_Items {
+            get {
+                return ResourceManager.GetString("DLG_Client_ViewMode_Items", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_GroupEdit_Add {
+            get {
+                return ResourceManager.GetString("DLG_GroupEdit_Add", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_GroupEdit_MSG_Remove {
+            get {
+                return ResourceManager.GetString("DLG_GroupEdit_MSG_Remove", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_GroupEdit_Remove {
+            get {
+                return ResourceManager.GetString("DLG_GroupEdit_Remove", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_GroupEdit_Rename {
+            get {
+                return ResourceManager.GetString("DLG_GroupEdit_Rename", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_GroupEdit_Title {
+            get {
+                return ResourceManager.GetString("DLG_GroupEdit_Title", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_ImageFilter {
+            get {
+                return ResourceManager.GetString("DLG_ImageFilter", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_MovieFilter {
+            get {
+                return ResourceManager.GetString("DLG_MovieFilter", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_NewDoc_DataLine {
+            get {
+                return ResourceManager.GetString("DLG_NewDoc_DataLine", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_NewDoc_Duty {
+            get {
+                return ResourceManager.GetString("DLG_NewDoc_Duty", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_NewDoc_Height {
+            get {
+                return ResourceManager.GetString("DLG_NewDoc_Height", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_NewDoc_LED {
+            get {
+                return ResourceManager.GetString("DLG_NewDoc_LED", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_NewDoc_Model {
+            get {
+                return ResourceManager.GetString("DLG_NewDoc_Model", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_NewDoc_Name {
+            get {
+                return ResourceManager.GetString("DLG_NewDoc_Name", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_NewDoc_ShowStartup {
+            get {
+                return ResourceManager.GetString("DLG_NewDoc_ShowStartup", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_NewDoc_Title {
+            get {
+                return ResourceManager.GetString("DLG_NewDoc_Title", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_NewDoc_Width {
+            get {
+                return ResourceManager.GetString("DLG_NewDoc_Width", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Setup_Tooltip_ImgFormat_Jpeg {
+            get {
+                return ResourceManager.GetString("DLG_Setup_Tooltip_ImgFormat_Jpeg", resourceCulture);
+            }
+        }
+        
+        internal static string DLG_Setup_Tooltip_ImgFormat_Zlib {
+            get {
+                return ResourceManager.GetString("DLG_Setup_Tooltip_ImgFormat_Zlib", resourceCulture);
+            }
+        }
+        
+        internal static string DOC_MSG_Advert_Check_Capacity {
+            get {
+                return ResourceManager.GetString("DOC_MSG_Advert_Check_Capacity", resourceCulture);
+            }
+        }
+        
+        internal static string DOC_MSG_Media_Capacity_Exceeded {
+            get {
+                return ResourceManager.GetString("DOC_MSG_Media_Capacity_Exceeded", resourceCulture);
+            }
+        }
+        
+        internal static string Doc_ToolTip_AdvertDelete {
+            get {
+                return ResourceManager.GetString("Doc_ToolTip_AdvertDelete", resourceCulture);
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0000 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0000", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0001 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0001", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0002 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0002", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0003 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0003", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0004 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0004", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0005 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0005", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0006 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0006", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0007 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0007", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0008 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0008", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0009 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0009", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0010 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0010", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0011 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0011", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0012 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0012", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0013 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0013", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0014 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0014", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0015 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0015", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0016 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0016", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0017 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0017", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0018 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0018", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0019 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0019", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0020 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0020", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0021 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0021", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0022 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0022", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0023 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0023", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0024 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0024", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0025 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0025", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0026 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0026", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0027 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0027", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0028 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0028", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0029 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0029", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0030 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0030", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0031 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0031", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0032 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0032", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0033 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0033", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0034 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0034", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0035 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0035", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0036 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0036", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0037 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0037", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0038 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0038", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0039 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0039", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0040 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0040", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0041 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0041", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0042 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0042", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0043 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0043", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0044 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0044", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0045 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0045", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0046 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0046", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0047 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0047", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0048 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0048", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0049 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0049", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0100 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0100", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0101 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0101", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0102 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0102", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0103 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0103", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0104 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0104", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0105 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0105", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0200 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0200", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0201 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0201", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0202 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0202", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0203 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0203", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0300 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0300", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0301 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0301", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0302 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0302", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0400 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0400", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0401 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0401", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0402 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0402", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0403 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0403", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0500 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0500", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0501 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0501", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0600 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0600", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap EFFECT_0700 {
+            get {
+                object obj = ResourceManager.GetObject("EFFECT_0700", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string EffectFullFlow {
+            get {
+                return ResourceManager.GetString("EffectFullFlow", resourceCulture);
+            }
+        }
+        
+        internal static System.Drawing.Bitmap fit_area {
+            get {
+                object obj = ResourceManager.GetObject("fit_area", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap fit_height {
+            get {
+                object obj = ResourceManager.GetObject("fit_height", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap fit_width {
+            get {
+                object obj = ResourceManager.GetObject("fit_width", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string MSG_Caption_Warning {
+            get {
+                return ResourceManager.GetString("MSG_Caption_Warning", resourceCulture);
+            }
+        }
+        
+        internal static string NewDocument {
+            get {
+                return ResourceManager.GetString("NewDocument", resourceCulture);
+            }
+        }
+        
+        internal static System.Drawing.Bitmap no_image {
+            get {
+                object obj = ResourceManager.GetObject("no_image", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p16_arrow_down {
+            get {
+                object obj = ResourceManager.GetObject("p16_arrow_down", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p16_arrow_up {
+            get {
+                object obj = ResourceManager.GetObject("p16_arrow_up", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p16_clock {
+            get {
+                object obj = ResourceManager.GetObject("p16_clock", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p16_cog {
+            get {
+                object obj = ResourceManager.GetObject("p16_cog", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p16_date {
+            get {
+                object obj = ResourceManager.GetObject("p16_date", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p16_delete {
+            get {
+                object obj = ResourceManager.GetObject("p16_delete", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p16_new_advert {
+            get {
+                object obj = ResourceManager.GetObject("p16_new_advert", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p16_picture {
+            get {
+                object obj = ResourceManager.GetObject("p16_picture", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p16_temperature {
+            get {
+                object obj = ResourceManager.GetObject("p16_temperature", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p16_text {
+            get {
+                object obj = ResourceManager.GetObject("p16_text", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p16_time {
+            get {
+                object obj = ResourceManager.GetObject("p16_time", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p16_video {
+            get {
+                object obj = ResourceManager.GetObject("p16_video", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p32_clock {
+            get {
+                object obj = ResourceManager.GetObject("p32_clock", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p32_cog {
+            get {
+                object obj = ResourceManager.GetObject("p32_cog", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p32_date {
+            get {
+                object obj = ResourceManager.GetObject("p32_date", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p32_disk {
+            get {
+                object obj = ResourceManager.GetObject("p32_disk", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p32_document_empty {
+            get {
+                object obj = ResourceManager.GetObject("p32_document_empty", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p32_flashdisk {
+            get {
+                object obj = ResourceManager.GetObject("p32_flashdisk", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p32_folder {
+            get {
+                object obj = ResourceManager.GetObject("p32_folder", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p32_network_ip {
+            get {
+                object obj = ResourceManager.GetObject("p32_network_ip", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p32_new_advert {
+            get {
+                object obj = ResourceManager.GetObject("p32_new_advert", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p32_picture {
+            get {
+                object obj = ResourceManager.GetObject("p32_picture", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p32_temperature {
+            get {
+                object obj = ResourceManager.GetObject("p32_temperature", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p32_text {
+            get {
+                object obj = ResourceManager.GetObject("p32_text", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p32_upload {
+            get {
+                object obj = ResourceManager.GetObject("p32_upload", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p32_video {
+            get {
+                object obj = ResourceManager.GetObject("p32_video", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap p32_zoom {
+            get {
+                object obj = ResourceManager.GetObject("p32_zoom", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Question {
+            get {
+                object obj = ResourceManager.GetObject("Question", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap rect_point {
+            get {
+                object obj = ResourceManager.GetObject("rect_point", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap rect_size {
+            get {
+                object obj = ResourceManager.GetObject("rect_size", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string RepeatCount {
+            get {
+                return ResourceManager.GetString("RepeatCount", resourceCulture);
+            }
+        }
+        
+        internal static System.Drawing.Bitmap trash_white {
+            get {
+                object obj = ResourceManager.GetObject("trash_white", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap upload_white {
+            get {
+                object obj = ResourceManager.GetObject("upload_white", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
     }

@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using System.Linq;
+using MPlayer.Drawing;
+using MPlayer.FontService;
+using Xunit;
+
+namespace MPlayer.Tests
+{
+    public class FontTests
+    {
+        [Fact]
+        public void TextDrawer_LightsPixelsOnlyWhereGlyphsAre()
+        {
+            var fonts = FontHelper.Instance;
+            if (fonts.FontFamilies.Count == 0)
+            {
+                fonts.AddFontFace(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @".\font\malgunbd.ttf"), new[] { 0 });
+                fonts.SetDefaultFont(FONTS.REGULAR);
+            }
+
+            var drawer = new TextDrawer();
+            drawer.SetText("A 가", new DrawerAttr(FontColor.White), 16);
+            drawer.UpdateDrawer();
+
+            var items = drawer.CharItems;
+            Assert.All(items, i => Assert.True(i.Width > 0));
+            int x = 0;
+            var lit = items.Select(i =>
+            {
+                int count = Enumerable.Range(0, drawer.Height).Sum(y => drawer.Layer[y].Skip(x).Take(i.Width).Count(p => p.R > 128));
+                x += i.Width;
+                return count;
+            }).ToArray();
+            Assert.True(lit[0] > 0);
+            Assert.Equal(0, lit[1]);
+            Assert.True(lit[2] > 0);
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using MPlayer.Data;
+using MPlayer.Drawing;
+using MPlayer.Properties;
+using Xunit;
+
+namespace MPlayer.Tests
+{
+    public class MediaTests
+    {
+        [Theory]
+        [InlineData(PRIRORIOType.ZlibImage)]
+        [InlineData(PRIRORIOType.JpegMovie)]
+        public void SavedBinary_ReadsBackWithItsHeaderAndFrames(PRIRORIOType type)
+        {
+            string path = Path.GetTempFileName();
+            var writer = new PRIRORIOBinary(type, 40, 20) { FilePath = path };
+            using (var bmp = new Bitmap(40, 20))
+            {
+                using (var g = Graphics.FromImage(bmp)) g.Clear(Color.Red);
+                writer.AddFrame(bmp, 40, 20);
+                writer.AddFrame(bmp, 40, 20);
+            }
+            Assert.True(writer.Save());
+
+            var reader = new PRIRORIOBinary(path);
+            Assert.Equal(type, reader.Type);
+            Assert.Equal(40, reader.Width);
+            Assert.Equal(20, reader.Height);
+            Assert.Equal(writer.Count, reader.Count);
+            Assert.Equal(Color.Red.ToArgb() & 0xF0F0F0, reader.Bitmap.GetPixel(20, 10).ToArgb() & 0xF0F0F0);
+        }
+
+        [Fact]
+        public void BackgroundResources_OpenAndDraw()
+        {
+            var blobs = typeof(Resources).GetProperties(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                .Where(p => p.Name.StartsWith("bkgnd_") || p.Name.StartsWith("clock_bg_")).ToList();
+            Assert.Equal(45, blobs.Count);
+            foreach (var blob in blobs)
+            {
+                var drawer = new PRIRORIODrawer();
+                drawer.SetBinary((byte[])blob.GetValue(null), 8, 4);
+                drawer.UpdateDrawer();
+                Assert.Equal(8, drawer.Width);
+            }
+            Assert.Equal(50, Typeref.Singleton<Animation>.Instance.Count);
+        }
+    }
+}
