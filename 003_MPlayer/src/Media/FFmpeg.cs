@@ -9,7 +9,7 @@ namespace MPlayer.Media
 	/// <summary>
 	/// FFmpeg [Decode*Encode] processing class.
 	/// </summary>
-	public sealed unsafe class FFmpeg : IDisposable
+	public sealed unsafe partial class FFmpeg : IDisposable
 	{
 		/// <summary> FFmpeg library registration state </summary>
 		static bool _registLibrary = false;
@@ -70,8 +70,10 @@ namespace MPlayer.Media
 		/// </summary>
 		public static void RegisterLibrary()
 		{
-			// This only sets a static flag shared by all instances.
+			// Sets a static flag shared by all instances, and points the bindings at the FFmpeg
+			// libraries this system has.
 			if (_registLibrary == false) _registLibrary = true;
+			Layout.UseSystemLibraries();
 		}
 
 		/// <summary>
@@ -175,7 +177,7 @@ namespace MPlayer.Media
 
 				// Returns the color space conversion data as a Bitmap object
 				return new Bitmap(_dstSize.Width, _dstSize.Height, _dstLinesize[0]
-					, PixelFormat.Format24bppRgb, (IntPtr)_dstData[0]);
+					, PixelFormat.Format32bppRgb, (IntPtr)_dstData[0]);
 			}
 			catch (Exception e)
 			{
