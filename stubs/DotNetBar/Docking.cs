@@ -49,7 +49,7 @@ namespace DevComponents.DotNetBar
         public eLayoutType LayoutType
         {
             get { return layoutType; }
-            set { layoutType = value; strip.Visible = value != eLayoutType.DockContainer; caption.Visible = !strip.Visible; UpdateDock(); }
+            set { layoutType = value; strip.Visible = value != eLayoutType.DockContainer; caption.Visible = value == eLayoutType.DockContainer; UpdateDock(); }
         }
 
         public eBarType BarType
@@ -68,8 +68,10 @@ namespace DevComponents.DotNetBar
         {
             next.Dock = DockStyle.Fill;
             next.GripStyle = ToolStripGripStyle.Hidden;
-            next.Visible = strip.Visible;
-            next.Items.AddRange(strip.Items.Cast<ToolStripItem>().ToArray());
+            next.Visible = layoutType != eLayoutType.DockContainer;
+            var items = strip.Items.Cast<ToolStripItem>().ToArray();
+            strip.Items.Clear();
+            next.Items.AddRange(items);
             foreach (var item in Items) item.Owner = next.Items;
             Controls.Remove(strip);
             strip.Dispose();

@@ -227,7 +227,7 @@ namespace MPlayer.Forms
             CreateAdvert(AdvertType.CLOCK);
         }
 
-        public void Delete() { }
+        public void Delete() { AdvertNodeDel(wndAdvertPackTree.SelectedNode); }
 
         public void ShowClient()
         {

@@ -597,13 +597,13 @@ namespace MPlayer.Forms
             // tbViewZoom50
             // 
             this.tbViewZoom50.Name = "tbViewZoom50";
-            this.tbViewZoom50.Tag = "0";
+            this.tbViewZoom50.Tag = "50";
             this.tbViewZoom50.Text = "50%";
             // 
             // tbViewZoom75
             // 
             this.tbViewZoom75.Name = "tbViewZoom75";
-            this.tbViewZoom75.Tag = "50";
+            this.tbViewZoom75.Tag = "75";
             this.tbViewZoom75.Text = "75%";
             // 
             // tbViewZoom100

@@ -421,8 +421,8 @@ namespace MPlayer.Forms
             // new form at index 0 of docPanel.
             this.CloseFile();
 
-            // A null document, or a model other than M10, M30 or T1000, opens nothing. The
-            // previous document has already been closed at that point.
+            // A null document, or a model other than M10, M30, T1000 or the UNI boards, opens
+            // nothing. The previous document has already been closed at that point.
             switch (doc?.Signboard.Model)
             {
                 case SIGNBOARD.M10:
@@ -430,6 +430,9 @@ namespace MPlayer.Forms
                     break;
                 case SIGNBOARD.M30:
                 case SIGNBOARD.T1000:
+                case SIGNBOARD.UNI_512x64:
+                case SIGNBOARD.UNI_576x96:
+                case SIGNBOARD.UNI_1280X720:
                     this.AddDocument(new M30DocForm(doc));
                     break;
             }
@@ -563,6 +566,9 @@ namespace MPlayer.Forms
                         break;
                     case SIGNBOARD.M30:
                     case SIGNBOARD.T1000:
+                    case SIGNBOARD.UNI_512x64:
+                    case SIGNBOARD.UNI_576x96:
+                    case SIGNBOARD.UNI_1280X720:
                         this.AddDocument(new M30DocForm(document));
                         break;
                 }

@@ -1231,6 +1231,12 @@ namespace MPlayer.Properties {
             }
         }
         
+        internal static string ErrNoUSBDrive {
+            get {
+                return ResourceManager.GetString("ErrNoUSBDrive", resourceCulture);
+            }
+        }
+        
         internal static string DLG_AddClient_IPAddress {
             get {
                 return ResourceManager.GetString("DLG_AddClient_IPAddress", resourceCulture);
