@@ -11,8 +11,11 @@ using DevComponents.DotNetBar;
 namespace DevComponents.AdvTree
 {
     /// <summary>A tree whose nodes show their Image; SelectionChanged follows the selected node.</summary>
-    public class AdvTree : TreeView
+    public class AdvTree : TreeView, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { BeginUpdate(); }
+        public void EndInit() { EndUpdate(); }
+
         public AdvTree()
         {
             ImageList = new ImageList { ColorDepth = ColorDepth.Depth32Bit };

@@ -38,8 +38,11 @@ namespace DevComponents.Editors
     }
 
     /// <summary>An IP address typed as text; Value is the text.</summary>
-    public class IpAddressInput : TextBox
+    public class IpAddressInput : TextBox, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         public string Value { get { return Text; } set { Text = value; } }
         public bool AutoOverwrite { get; set; }
         public eDotNetBarStyle Style { get; set; }
