@@ -127,6 +127,8 @@ namespace DevComponents.DotNetBar.Controls
     /// <summary>A line across the control, or down it with VerticalLine.</summary>
     public class Line : Control
     {
+        public Line() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
+
         public bool VerticalLine { get; set; }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -140,7 +142,11 @@ namespace DevComponents.DotNetBar.Controls
         }
     }
 
-    public class DataGridViewX : DataGridView { }
+    /// <summary>A grid whose rows are those of its data: no row for adding one.</summary>
+    public class DataGridViewX : DataGridView
+    {
+        public DataGridViewX() { AllowUserToAddRows = false; }
+    }
 
     public class DataGridViewCheckBoxXColumn : DataGridViewCheckBoxColumn { }
 
