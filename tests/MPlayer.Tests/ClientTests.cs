@@ -66,5 +66,26 @@ namespace MPlayer.Tests
                     Assert.Equal(File.ReadAllBytes(info.FilePath), File.ReadAllBytes(Path.Combine(folder, info.Target)));
             }
         }
+
+        [Fact]
+        public void ClientsGrid_SortsByTheClickedColumn()
+        {
+            Preference.Instance.Clients = new Dictionary<string, List<Client>>
+            {
+                ["Shop"] = new List<Client> { new Client("Cafe", "127.0.0.3", 7530), new Client("Atrium", "127.0.0.9", 7530), new Client("Bar", "127.0.0.1", 7530) },
+            };
+            using (var form = new ClientsForm(TestProject.Create("Sort"), new ClientManager()))
+            {
+                form.Show();
+                var rows = TestProject.Field<SortableBindingList<ClientDataItem>>(form, "_clientDataSource");
+                var grid = TestProject.Field<System.Windows.Forms.DataGridView>(form, "dgClients");
+
+                Assert.Equal(new[] { "Atrium", "Bar", "Cafe" }, rows.Select(r => r.Name));
+
+                grid.Sort(grid.Columns["_colIP"], System.ComponentModel.ListSortDirection.Descending);
+                Assert.Equal(new[] { "127.0.0.9", "127.0.0.3", "127.0.0.1" }, rows.Select(r => r.IP));
+                Assert.Equal("Atrium", grid.Rows[0].Cells["_colName"].Value);
+            }
+        }
     }
 }

@@ -1,7 +1,10 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using MPlayer.Controls.Items;
 using MPlayer.Data;
+using MPlayer.Documents;
+using MPlayer.Options;
 using MPlayer.Drawing;
 using MPlayer.Properties;
 using Xunit;
@@ -47,6 +50,32 @@ namespace MPlayer.Tests
                 Assert.Equal(8, drawer.Width);
             }
             Assert.Equal(50, Typeref.Singleton<Animation>.Instance.Count);
+        }
+
+        [Fact]
+        public void AddedImage_BecomesMediaOfTheBoardsSize()
+        {
+            var doc = TestProject.Create("Images");
+            Preference.Instance.ActiveSignboard = doc.Signboard;
+            Preference.Instance.ImageFormat = IMAGE_FORMAT.JPEG;
+            string png = Path.Combine(Path.GetTempPath(), "mplayer-test-image.png");
+            using (var bmp = new Bitmap(100, 50))
+            {
+                using (var g = Graphics.FromImage(bmp)) g.Clear(Color.Blue);
+                bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            }
+
+            var item = new ResourceItem { Type = ResourceType.Image, Name = "image", Filename = png };
+            var box = new AnimateBoxItem { Data = item };
+            box.MakeThumbnail(128, 80);
+            box.MakeMedia();
+
+            Assert.True(File.Exists(item.Thumbnail));
+            var media = new PRIRORIOBinary(item.Media);
+            Assert.Equal(PRIRORIOType.JpegImage, media.Type);
+            Assert.Equal(1, media.Count);
+            Assert.Equal(doc.Signboard.Width, media.Width);
+            Assert.Equal(Color.Blue.ToArgb() & 0xF0F0F0, media.Bitmap.GetPixel(media.Width / 2, media.Height / 2).ToArgb() & 0xF0F0F0);
         }
     }
 }

@@ -1,50 +1,52 @@
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
-
+using MPlayer.Controls.Items;
+using MPlayer.Data;
+using MPlayer.Options;
 using Xunit;
 
 namespace MPlayer.Tests
 {
     public class MovieTests
     {
-        static string MakeClip()
+        static ResourceItem Import(string file)
         {
-            string path = Path.Combine(Path.GetTempPath(), "mplayer-test-clip.avi");
-            var process = Process.Start(new ProcessStartInfo("ffmpeg", $"-y -loglevel error -f lavfi -i testsrc=size=64x48:rate=10 -t 1 -c:v mjpeg \"{path}\"") { UseShellExecute = false });
-            Assert.True(process.WaitForExit(30000));
-            return path;
+            Media.FFmpeg.RegisterLibrary();
+            var doc = TestProject.Create("Movie");
+            Preference.Instance.ActiveSignboard = doc.Signboard;
+            var item = new ResourceItem { Type = ResourceType.Movie, Name = "movie", Filename = file };
+            new AnimateBoxItem { Data = item }.MakeMedia();
+            return item;
         }
 
         [Fact]
-        public void Movie_DecodesEveryFrameAtTheBoardSize()
+        public void AddedMovie_BecomesOneFrameAFrameOfTheBoardsSize()
         {
-            Media.FFmpeg.RegisterLibrary();
-            string clip = MakeClip();
+            string clip = Path.Combine(Path.GetTempPath(), "mplayer-test-clip.avi");
+            var process = Process.Start(new ProcessStartInfo("ffmpeg", $"-y -loglevel error -f lavfi -i testsrc=size=64x48:rate=10 -t 1 -c:v mjpeg \"{clip}\"") { UseShellExecute = false });
+            Assert.True(process.WaitForExit(30000));
+
+            var item = Import(clip);
 
             Assert.Equal(10, Media.FFmpeg.GetMediaInfo(clip).FrameCount);
-
-            var movie = new Media.FFmpeg(clip, 32, 24);
-            int frames = 0;
-            for (var bmp = movie.ReadFrame(); bmp != null; bmp = movie.ReadFrame(), frames++)
-            {
-                Assert.Equal(32, bmp.Width);
-                Assert.Equal(24, bmp.Height);
-                // testsrc draws coloured bars: the frame is not a blank one.
-                Assert.True(Enumerable.Range(0, 32).Select(x => bmp.GetPixel(x, 4).ToArgb()).Distinct().Count() > 2);
-            }
-            movie.Dispose();
-            Assert.Equal(10, frames);
+            var media = new PRIRORIOBinary(item.Media);
+            Assert.Equal(10, media.Count);
+            Assert.Equal(512, media.Width);
+            Assert.Equal(64, media.Height);
+            Assert.Equal(100, item.Progress);
         }
 
         [Fact]
-        public void Movie_ThatCannotBeRead_Throws()
+        public void MovieThatCannotBeDecoded_WritesNoMedia()
         {
-            Media.FFmpeg.RegisterLibrary();
             string bad = Path.GetTempFileName();
             File.WriteAllText(bad, "not a movie");
-            Assert.ThrowsAny<System.Exception>(() => Media.FFmpeg.GetMediaInfo(bad));
-            Assert.ThrowsAny<System.Exception>(() => new Media.FFmpeg(bad, 32, 24));
+            int before = Directory.GetFiles(TestProject.Directory.Target).Length;
+
+            var item = Import(bad);
+
+            Assert.Null(item.Media);
+            Assert.Equal(before, Directory.GetFiles(TestProject.Directory.Target).Length);
         }
     }
 }

@@ -146,7 +146,9 @@ namespace MPlayer.Controls
         /// </summary>
         protected override void OnHandleDestroyed(EventArgs e)
         {
-            Dispose(true);
+            // Under Mono, Dispose destroys the handle again and so comes back here; a control
+            // already being disposed is left to finish.
+            if (!Disposing) Dispose(true);
         }
         /// <summary>
         /// The layer is held in unscaled pixels, at least 1x1, while the control size is the layer
