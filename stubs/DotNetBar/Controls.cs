@@ -76,9 +76,18 @@ namespace DevComponents.DotNetBar.Controls
         public ElementStyle StyleMouseOver { get; } = new ElementStyle();
     }
 
+    /// <summary>A combo box that draws its items' text itself when owner-drawn.</summary>
     public class ComboBoxEx : ComboBox
     {
         public eDotNetBarStyle Style { get; set; }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0)
+                TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font, e.Bounds, e.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+            base.OnDrawItem(e);
+        }
     }
 
     public class TextBoxX : TextBox

@@ -32,6 +32,8 @@ namespace DevComponents.DotNetBar
         }
     }
 
+    /// <summary>An item of a bar or list; lists show it by its ToString, not as a component reference.</summary>
+    [TypeConverter(typeof(TypeConverter))]
     public class BaseItem : Component
     {
         internal ToolStripItem Separator;

@@ -20,6 +20,7 @@ namespace GarviRen.Controls
     {
         private static readonly Color[] SevenColors = { Color.White, Color.Red, Color.Yellow, Color.Lime, Color.Cyan, Color.Blue, Color.Fuchsia };
         private const int RainbowColor = 26;
+        private const int MaxLineHeight = 48;
 
         private readonly List<LedChar> _chars = new List<LedChar>();
         private readonly List<Face> _faces = new List<Face>();
@@ -219,8 +220,10 @@ namespace GarviRen.Controls
         {
             get
             {
+                // The line is at most MaxLineHeight high, in the middle of the space under the header.
                 int top = _header.Visible ? _header.Height : 0;
-                return new Rectangle(4, top + 4, Math.Max(ClientSize.Width - 8, 1), Math.Max(ClientSize.Height - top - 8, 1));
+                int height = Math.Max(Math.Min(ClientSize.Height - top - 8, MaxLineHeight), 1);
+                return new Rectangle(4, top + (ClientSize.Height - top - height) / 2, Math.Max(ClientSize.Width - 8, 1), height);
             }
         }
 
