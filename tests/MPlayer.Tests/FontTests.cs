@@ -1,8 +1,5 @@
-using System;
-using System.IO;
 using System.Linq;
 using MPlayer.Drawing;
-using MPlayer.FontService;
 using Xunit;
 
 namespace MPlayer.Tests
@@ -12,12 +9,7 @@ namespace MPlayer.Tests
         [Fact]
         public void TextDrawer_LightsPixelsOnlyWhereGlyphsAre()
         {
-            var fonts = FontHelper.Instance;
-            if (fonts.FontFamilies.Count == 0)
-            {
-                fonts.AddFontFace(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @".\font\malgunbd.ttf"), new[] { 0 });
-                fonts.SetDefaultFont(FONTS.REGULAR);
-            }
+            Assert.Equal(9, TestProject.Fonts.FontFamilies.Count);
 
             var drawer = new TextDrawer();
             drawer.SetText("A 가", new DrawerAttr(FontColor.White), 16);

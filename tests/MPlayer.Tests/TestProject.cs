@@ -16,14 +16,13 @@ namespace MPlayer.Tests
         static TestProject()
         {
             Preference.Instance.PRIRORIODirectory.AppData = Path.Combine(Path.GetTempPath(), "mplayer-tests-" + Guid.NewGuid());
-            var fonts = FontHelper.Instance;
-            if (fonts.FontFamilies.Count == 0)
-            {
-                foreach (var font in Preference.Instance.FontList)
-                    fonts.AddFontFace(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, font.Filename), font.Index);
-                fonts.SetDefaultFont(FONTS.REGULAR);
-            }
+            // The faces of the font list, loaded as Program.Main loads them.
+            foreach (var font in Preference.Instance.FontList)
+                FontHelper.Instance.AddFontFace(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, font.Filename), font.Index);
+            FontHelper.Instance.SetDefaultFont(FONTS.REGULAR);
         }
+
+        public static FontHelper Fonts => FontHelper.Instance;
 
         public static PRIRORIODirectory Directory => Preference.Instance.PRIRORIODirectory;
 
