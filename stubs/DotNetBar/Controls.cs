@@ -36,8 +36,8 @@ namespace DevComponents.DotNetBar
 
         public StringAlignment TextAlignment
         {
-            get { return TextAlign == ContentAlignment.MiddleCenter ? StringAlignment.Center : TextAlign == ContentAlignment.MiddleRight ? StringAlignment.Far : StringAlignment.Near; }
-            set { TextAlign = value == StringAlignment.Center ? ContentAlignment.MiddleCenter : value == StringAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft; }
+            get { return TextAlignments.Of(TextAlign); }
+            set { TextAlign = TextAlignments.Of(value); }
         }
     }
 

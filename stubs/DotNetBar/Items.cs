@@ -170,8 +170,8 @@ namespace DevComponents.DotNetBar
 
         public StringAlignment TextAlignment
         {
-            get { return View.TextAlign == ContentAlignment.MiddleCenter ? StringAlignment.Center : View.TextAlign == ContentAlignment.MiddleRight ? StringAlignment.Far : StringAlignment.Near; }
-            set { View.TextAlign = value == StringAlignment.Center ? ContentAlignment.MiddleCenter : value == StringAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft; }
+            get { return TextAlignments.Of(View.TextAlign); }
+            set { View.TextAlign = TextAlignments.Of(value); }
         }
     }
 

@@ -57,6 +57,13 @@ namespace DevComponents.DotNetBar
         public Color TextColor { get; set; }
     }
 
+    /// <summary>Maps a text alignment to the middle-row ContentAlignment and back.</summary>
+    internal static class TextAlignments
+    {
+        public static StringAlignment Of(ContentAlignment value) => value == ContentAlignment.MiddleCenter ? StringAlignment.Center : value == ContentAlignment.MiddleRight ? StringAlignment.Far : StringAlignment.Near;
+        public static ContentAlignment Of(StringAlignment value) => value == StringAlignment.Center ? ContentAlignment.MiddleCenter : value == StringAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft;
+    }
+
     public class ColorEx
     {
         public eColorSchemePart ColorSchemePart { get; set; }
