@@ -16,7 +16,7 @@ namespace DevComponents.DotNetBar
     /// </summary>
     public class Bar : Control, ISupportInitialize
     {
-        ToolStrip strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, CanOverflow = false };
+        ToolStrip strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
         readonly Label caption = new Label { Dock = DockStyle.Top, Height = 20, Visible = false, TextAlign = ContentAlignment.MiddleLeft, BackColor = SystemColors.ActiveCaption };
         eLayoutType layoutType;
         eBarType barType;

@@ -114,7 +114,8 @@ namespace DevComponents.DotNetBar
 
         ToolStripMenuItem Menu => (ToolStripMenuItem)View;
 
-        internal protected override ToolStripItem CreateView() => new ToolStripMenuItem { DisplayStyle = ToolStripItemDisplayStyle.ImageAndText };
+        // A button that does not fit its bar goes to the bar's overflow, as in a bar.
+        internal protected override ToolStripItem CreateView() => new ToolStripMenuItem { DisplayStyle = ToolStripItemDisplayStyle.ImageAndText, Overflow = ToolStripItemOverflow.AsNeeded };
 
         public ItemCollection SubItems { get; }
 

@@ -1,9 +1,14 @@
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevComponents.AdvTree;
 using GarviRen.Controls;
 using MPlayer.Controls;
+using MPlayer.Data;
+using MPlayer.Documents;
 using MPlayer.Drawing;
+using MPlayer.Forms;
 using MPlayer.Panels;
 using Xunit;
 
@@ -11,9 +16,29 @@ namespace MPlayer.Tests
 {
     public class EditorTests
     {
-        static void Invoke(Control control, string method, object args)
+        static void Invoke(Control control, string method, object args, System.Type type = null)
         {
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new[] { args });
+            (type ?? typeof(Control)).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new[] { args });
+        }
+
+        /// <summary>Runs the test on the project's document form, hosted as MPlayerForm hosts it.</summary>
+        static void WithDocForm(PRIRORIODocument doc, System.Action<M30DocForm, AdvTree, Textbox> test)
+        {
+            using (var host = new Form { Width = 1200, Height = 800 })
+            using (var form = new M30DocForm(doc) { TopLevel = false })
+            {
+                form.Show();
+                host.Controls.Add(form);
+                host.Show();
+                var panel = TestProject.Field<TextEditPanel>(TestProject.Field<AdvertTextEdit>(form, "edtAdtText"), "edtText");
+                test(form, TestProject.Field<AdvTree>(form, "wndAdvertPackTree"), TestProject.Field<Textbox>(panel, "_richTextBox"));
+            }
+        }
+
+        static void Type(Textbox box, string text)
+        {
+            foreach (char ch in text)
+                Invoke(box, "OnKeyPress", new KeyPressEventArgs(ch));
         }
 
         [Fact]
@@ -42,11 +67,57 @@ namespace MPlayer.Tests
                 Assert.All(chars, c => Assert.Equal((int)FontColor.Green, c.FA_Color));
                 Assert.True(chars.First().Width > 0);
 
-                // Recolouring applies to the selected characters.
+                // The header's choosers apply to the selected characters.
                 Invoke(box, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.A));
-                panel.SelectedColor = (int)FontColor.Yellow;
+                TestProject.Field<ToolStripComboBox>(box, "_colorChooser").SelectedIndex = (int)FontColor.Yellow;
+                TestProject.Field<ToolStripComboBox>(box, "_faceChooser").SelectedIndex = 4;
                 Assert.All(((TextDrawer)advert.Drawer).CharItems, c => Assert.Equal((int)FontColor.Yellow, c.FA_Color));
+                Assert.All(((TextDrawer)advert.Drawer).CharItems, c => Assert.Equal(4, c.FA_Index));
             }
+        }
+
+        [Fact]
+        public void SwitchingAdverts_InTheTreeAndOnThePreview_KeepsEachText()
+        {
+            var doc = TestProject.Create("Switching", text: "");
+            var pack = doc.AdvertItems[0];
+            doc.NewAdvert(pack, AdvertType.Text);
+            pack.Items[1].SetRect(0, 20, 100, 16);
+            WithDocForm(doc, (form, tree, box) =>
+            {
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                Type(box, "Hello");
+                tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                Type(box, "Two");
+                // A click on the preview selects the advert under it.
+                Invoke(form, "OnScreenClicked", new Point(5, 5), typeof(M30DocForm));
+
+                Assert.Equal("Hello", pack.Items[0].Drawer.ToString());
+                Assert.Equal("Two", pack.Items[1].Drawer.ToString());
+            });
+        }
+
+        [Fact]
+        public void SelectingAnAdvert_ShowsItsFullFlowUnmodified_AndTypingMarksTheProjectModified()
+        {
+            var saved = TestProject.Create("Modified mark");
+            saved.AdvertItems[0].Items[0].EffectIn.IsFullFlow = true;
+            saved.AdvertItems[0].Items[0].EffectIn.SetEffect(EffectService.Type.Scroll, 1);
+            saved.Save();
+            var doc = new PRIRORIODocument(TestProject.Directory);
+            doc.Open(saved.Filename);
+            WithDocForm(doc, (form, tree, box) =>
+            {
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                var effect = TestProject.Field<AdvertTextEdit>(form, "edtAdtText").Controls.OfType<EffectEditPanel>().Single();
+                Assert.True(effect.IsFullFlow);
+                Assert.Equal(1, doc.AdvertItems[0].Items[0].EffectIn.Index);
+                Assert.False(doc.IsModify);
+
+                Type(box, "C");
+                Assert.True(doc.IsModify);
+                Assert.Equal("ABC", doc.AdvertItems[0].Items[0].Drawer.ToString());
+            });
         }
     }
 }

@@ -92,6 +92,7 @@ namespace MPlayer.Controls
             }
 
             EditAdvert.SetText(items);
+            OnAdvertChanged();
         }
 
         private void OnFormatChange(object s, TypeFormatSelectEventArgs e)

@@ -106,6 +106,7 @@ namespace MPlayer.Controls
             }
 
             this.EditAdvert.SetText(chList);
+            this.OnAdvertChanged();
         }
         private void OnFormatChange(object s, TypeFormatSelectEventArgs e)
         {

@@ -102,6 +102,7 @@ namespace MPlayer.Controls
             }
 
             this.EditAdvert.SetText(chList);
+            this.OnAdvertChanged();
         }
 
         #endregion

@@ -51,7 +51,10 @@ namespace MPlayer.Controls
                 // pack's screen. With a null advert the panel keeps its previous values.
                 this.edtAdvertArea.ViewWidth = advertPack.ScreenWidth;
                 this.edtAdvertArea.ViewHeight = advertPack.ScreenHeight;
+                // Shown unbound, so selecting an advert does not mark the document modified.
+                this._editAdvert = null;
                 this.edtAdvertArea.SetRect(advert.Rect);
+                this._editAdvert = advert;
             }
         }
         /// <summary>

@@ -26,6 +26,10 @@ namespace MPlayer.Controls
             if(EditAdvert != null)
             {
                 var effectIn = EditAdvert.EffectIn;
+                // The panel is refilled unbound, so its change events neither write to the advert
+                // nor mark the document modified.
+                EditAdvert = null;
+                edtAdvertEffect.IsFullFlow = effectIn.IsFullFlow;
                 // Auto effects are shown as the Auto type and keep their stored index.
                 if(effectIn.IsAuto)
                 {
@@ -35,6 +39,7 @@ namespace MPlayer.Controls
                 {
                     edtAdvertEffect.SetEffect(effectIn.Type, effectIn.Index);
                 }
+                EditAdvert = advert;
             }
         }
 

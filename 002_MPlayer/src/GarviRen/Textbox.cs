@@ -14,7 +14,7 @@ namespace GarviRen.Controls
     /// given to AddUsingFont, through FreeType) and its colour on a black ground. Typed characters
     /// take UsingFaceIdx and UsingColorIdx; SetFontFace and SetFontColor_Seven change the selected
     /// characters, or the next typed ones when nothing is selected. A header strip above the line
-    /// shows the caller's items and, in CountMode, the number of characters.
+    /// shows a face and a colour chooser, the caller's items and, in CountMode, the number of characters.
     /// </summary>
     public class Textbox : Control
     {
@@ -27,6 +27,8 @@ namespace GarviRen.Controls
         private readonly Dictionary<Tuple<ushort, int, int, int>, Bitmap> _glyphs = new Dictionary<Tuple<ushort, int, int, int>, Bitmap>();
         private readonly ToolStrip _header = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
         private readonly ToolStripLabel _count = new ToolStripLabel { Alignment = ToolStripItemAlignment.Right };
+        private readonly ToolStripComboBox _faceChooser = new ToolStripComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DropDownWidth = 200 };
+        private readonly ToolStripComboBox _colorChooser = new ToolStripComboBox { DropDownStyle = ComboBoxStyle.DropDownList, AutoSize = false, Width = 60 };
         private Library _library;
         private int _caret, _anchor, _scroll;
         private bool _countMode = true;
@@ -38,7 +40,18 @@ namespace GarviRen.Controls
             DataMode = dataMode;
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
             BackColor = Color.Black;
-            _header.Items.Add(_count);
+            // The face and colour choosers apply to the selected characters, or the next typed ones.
+            _colorChooser.Items.AddRange(SevenColors.Select(c => (object)c.Name).ToArray());
+            _colorChooser.ComboBox.DrawMode = DrawMode.OwnerDrawFixed;
+            _colorChooser.ComboBox.DrawItem += (s, e) =>
+            {
+                e.DrawBackground();
+                if (e.Index >= 0) using (var brush = new SolidBrush(SevenColors[e.Index])) e.Graphics.FillRectangle(brush, e.Bounds.X + 3, e.Bounds.Y + 2, e.Bounds.Width - 6, e.Bounds.Height - 4);
+            };
+            _faceChooser.SelectedIndexChanged += (s, e) => { if (_faceChooser.SelectedIndex != UsingFaceIdx) SetFontFace(_faceChooser.SelectedIndex); };
+            _colorChooser.SelectedIndexChanged += (s, e) => { if (_colorChooser.SelectedIndex != UsingColorIdx) SetFontColor_Seven(_colorChooser.SelectedIndex); };
+            _header.Items.AddRange(new ToolStripItem[] { _faceChooser, _colorChooser, _count });
+            _colorChooser.SelectedIndex = 0;
             Controls.Add(_header);
             UpdateCount();
         }
@@ -81,7 +94,9 @@ namespace GarviRen.Controls
         {
             _chars.Clear();
             _caret = _anchor = _scroll = 0;
-            OnLineValueChanged();
+            // A clear by the program is no edit, so it raises no LineValueChanged.
+            UpdateCount();
+            Invalidate();
         }
 
         /// <summary>Opens the given faces of a font file; a relative path is taken from the program's folder.</summary>
@@ -90,7 +105,11 @@ namespace GarviRen.Controls
             if (_library == null) _library = new Library();
             string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file.Replace('\\', Path.DirectorySeparatorChar));
             foreach (int index in faceIndexes)
+            {
                 _faces.Add(new Face(_library, path, index));
+                _faceChooser.Items.Add(_faces.Count + ". " + _faces.Last().FamilyName);
+            }
+            if (_faceChooser.SelectedIndex < 0 && UsingFaceIdx < _faces.Count) _faceChooser.SelectedIndex = UsingFaceIdx;
             _glyphs.Clear();
             Invalidate();
         }
@@ -98,6 +117,7 @@ namespace GarviRen.Controls
         public void SetFontFace(int index)
         {
             UsingFaceIdx = index;
+            if (index >= 0 && index < _faceChooser.Items.Count) _faceChooser.SelectedIndex = index;
             if (ApplyToSelection(c => c.Face = index)) OnLineValueChanged();
             FontIndexChanged?.Invoke(this, new FontIndexChangedEventArgs());
         }
@@ -105,6 +125,7 @@ namespace GarviRen.Controls
         public void SetFontColor_Seven(int index)
         {
             UsingColorIdx = index;
+            if (index >= 0 && index < _colorChooser.Items.Count) _colorChooser.SelectedIndex = index;
             if (ApplyToSelection(c => c.Color = index)) OnLineValueChanged();
             FontColorChanged?.Invoke(this, new FontColorChangedEventArgs());
         }

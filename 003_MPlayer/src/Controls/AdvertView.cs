@@ -246,7 +246,8 @@ namespace MPlayer.Controls
                         viewLayer.Clear(HTML.Black);
                         AdvertPack?.Draw(viewLayer);
                     }
-                    Invalidate(false);
+                    // Invalidated on the UI thread: from here, Mono replaces the invalid region while a paint uses it.
+                    if (IsHandleCreated) BeginInvoke((Action)(() => Invalidate(false)));
                 }
                 Thread.Sleep(Interval);
             }
