@@ -1,5 +1,7 @@
 // Stand-in for the DevComponents DotNetBar library: number and IP address inputs.
 using System;
+using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 
@@ -43,7 +45,12 @@ namespace DevComponents.Editors
         public void BeginInit() { }
         public void EndInit() { }
 
-        public string Value { get { return Text; } set { Text = value; } }
+        /// <summary>The typed text while it is a full dotted IPv4 address, else empty: the control takes no other.</summary>
+        public string Value
+        {
+            get { var parts = Text.Split('.'); return parts.Length == 4 && parts.All(p => byte.TryParse(p, NumberStyles.None, CultureInfo.InvariantCulture, out _)) ? Text : string.Empty; }
+            set { Text = value; }
+        }
         public bool AutoOverwrite { get; set; }
         public eDotNetBarStyle Style { get; set; }
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();

@@ -1,7 +1,11 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using DevComponents.DotNetBar;
+using DevComponents.Editors;
+using MPlayer.Documents;
 using MPlayer.Forms;
 using MPlayer.Library.Common.ComponentModel;
 using MPlayer.Options;
@@ -85,6 +89,98 @@ namespace MPlayer.Tests
                 grid.Sort(grid.Columns["_colIP"], System.ComponentModel.ListSortDirection.Descending);
                 Assert.Equal(new[] { "127.0.0.9", "127.0.0.3", "127.0.0.1" }, rows.Select(r => r.IP));
                 Assert.Equal("Atrium", grid.Rows[0].Cells["_colName"].Value);
+            }
+        }
+
+        /// <summary>Answers the next message box, as a user would.</summary>
+        static void Answer(DialogResult answer)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                timer.Dispose();
+                box.DialogResult = answer;
+            };
+            timer.Start();
+        }
+
+        static ClientsForm Open(PRIRORIODocument doc)
+        {
+            var form = new ClientsForm(doc, new ClientManager());
+            form.Show();
+            return form;
+        }
+
+        static SortableBindingList<ClientDataItem> Rows(ClientsForm form) => TestProject.Field<SortableBindingList<ClientDataItem>>(form, "_clientDataSource");
+
+        [Fact]
+        public void AddClient_WithoutAFullAddress_StaysOpen()
+        {
+            using (var form = new AddClientForm())
+            {
+                bool stayedOpen = false;
+                form.Shown += (s, e) =>
+                {
+                    TestProject.Field<IpAddressInput>(form, "txtIPAddr").Text = "300.1.2.x";
+                    TestProject.Field<TextBox>(form, "txtClientName").Text = "Door";
+                    Answer(DialogResult.OK);
+                    TestProject.Field<ButtonX>(form, "btnOK").PerformClick();
+                    form.BeginInvoke((System.Action)(() => { stayedOpen = form.Visible; form.Close(); }));
+                };
+                Assert.NotEqual(DialogResult.OK, form.ShowDialog());
+                Assert.True(stayedOpen);
+                Assert.Null(form.Clients);
+            }
+        }
+
+        [Fact]
+        public void RemovingAClientFromItsRow_DropsItFromTheGridAndThePreferences()
+        {
+            var doc = TestProject.Create("Remove");
+            Preference.Instance.Clients = new Dictionary<string, List<Client>>
+            {
+                ["Shop"] = new List<Client> { new Client("Back door", "127.0.0.2", 7530), new Client("Front door", "127.0.0.3", 7530) },
+            };
+            using (var form = Open(doc))
+            {
+                var grid = TestProject.Field<DataGridView>(form, "dgClients");
+                var remove = grid.Columns.OfType<DevComponents.DotNetBar.Controls.DataGridViewButtonXColumn>().Last();
+                grid.CurrentCell = grid.Rows[0].Cells[remove.Index];
+                Answer(DialogResult.Yes);
+                typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(remove.Index, 0) });
+
+                Assert.Equal(new[] { "Front door" }, Rows(form).Select(r => r.Name));
+                Assert.Equal(new[] { "Front door" }, Preference.Instance.Clients["Shop"].Select(c => c.Name));
+            }
+        }
+
+        [Fact]
+        public void RenamingAClientAndChangingItsAddress_AreKeptInThePreferences()
+        {
+            var doc = TestProject.Create("Rename");
+            Preference.Instance.Clients = new Dictionary<string, List<Client>>
+            {
+                ["Shop"] = new List<Client> { new Client("Back door", "127.0.0.2", 7530) },
+            };
+            using (var form = Open(doc))
+            {
+                var grid = TestProject.Field<DataGridView>(form, "dgClients");
+                void Edit(string button, string text)
+                {
+                    TestProject.Field<ButtonX>(form, button).PerformClick();
+                    grid.EditingControl.Text = text;
+                    grid.EndEdit();
+                }
+                grid.CurrentCell = grid.Rows[0].Cells["_colName"];
+                Edit("btnRename", "Rear door");
+                Edit("btnIPChange", "127.0.0.5");
+            }
+            using (var form = Open(doc))
+            {
+                Assert.Equal("Rear door", Rows(form).Single().Name);
+                Assert.Equal("127.0.0.5", Rows(form).Single().IP);
             }
         }
     }

@@ -101,7 +101,8 @@ namespace MPlayer.Forms
             }
 
             Clients = clients.ToArray();
-            Close();
+            // Only a checked entry closes the dialog with OK; the OK button itself has no DialogResult.
+            DialogResult = System.Windows.Forms.DialogResult.OK;
         }
     }
 }

@@ -222,6 +222,8 @@ namespace MPlayer.Forms
 			dgClients.AutoGenerateColumns = false;
 			dgClients.CellClick += new DataGridViewCellEventHandler(cellClicked);
 			dgClients.CellBeginEdit += new DataGridViewCellCancelEventHandler(cellBeginEdit);
+			// The rows are copies of the stored clients, so an edited name, address or port is written through.
+			dgClients.CellEndEdit += (s, e) => { var item = _clientDataSource[e.RowIndex]; item.Value.Name = item.Name; item.Value.IP = item.IP; item.Value.Port = item.Port; };
 			dgClients.CurrentCellChanged += (s, e) => currentCellChanged();
 		}
 		private void InitializeControl()
@@ -307,7 +309,8 @@ namespace MPlayer.Forms
 		{
 			// CurrentRow is null when the grid has no rows.
 			var currentIndex = dgClients.CurrentRow?.Index ?? -1;
-			if(currentIndex < 0 || currentIndex >= dgClients.RowCount)
+			// While a row is removed the grid still counts it, so the index is bounded by the list.
+			if(currentIndex < 0 || currentIndex >= _clientDataSource.Count)
 			{
 				return;
 			}
