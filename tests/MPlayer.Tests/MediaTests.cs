@@ -37,6 +37,14 @@ namespace MPlayer.Tests
         }
 
         [Fact]
+        public void FileDialogs_OfferExactlyTheKindsTheImportTakes()
+        {
+            string[] Patterns(string filter) => filter.Split('|').Where((part, i) => i % 2 == 1).SelectMany(p => p.Split(';')).Select(p => p.TrimStart('*')).OrderBy(p => p).ToArray();
+            Assert.Equal(PRIRORIOBinary.ImageExtentions.OrderBy(e => e), Patterns(Resources.DLG_ImageFilter));
+            Assert.Equal(PRIRORIOBinary.MovieExtentions.OrderBy(e => e), Patterns(Resources.DLG_MovieFilter));
+        }
+
+        [Fact]
         public void BackgroundResources_OpenAndDraw()
         {
             var blobs = typeof(Resources).GetProperties(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
