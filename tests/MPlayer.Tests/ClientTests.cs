@@ -53,7 +53,7 @@ namespace MPlayer.Tests
             {
                 controller.Start();
                 form.Show();
-                var rows = TestProject.Field<SortableBindingList<ClientDataItem>>(form, "_clientDataSource");
+                var rows = Rows(form);
                 var sendInfos = TestProject.Field<SendInfo[]>(form, "_sendInfos");
                 Assert.Equal(2, rows.Count);
 
@@ -81,7 +81,7 @@ namespace MPlayer.Tests
             using (var form = new ClientsForm(TestProject.Create("Sort"), new ClientManager()))
             {
                 form.Show();
-                var rows = TestProject.Field<SortableBindingList<ClientDataItem>>(form, "_clientDataSource");
+                var rows = Rows(form);
                 var grid = TestProject.Field<System.Windows.Forms.DataGridView>(form, "dgClients");
 
                 Assert.Equal(new[] { "Atrium", "Bar", "Cafe" }, rows.Select(r => r.Name));

@@ -21,18 +21,14 @@ namespace MPlayer.Tests
             (type ?? typeof(Control)).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new[] { args });
         }
 
-        /// <summary>Runs the test on the project's document form, hosted as MPlayerForm hosts it.</summary>
+        /// <summary>Runs the test on the hosted document form, with its advert tree and its text editor's LED line.</summary>
         static void WithDocForm(PRIRORIODocument doc, System.Action<M30DocForm, AdvTree, Textbox> test)
         {
-            using (var host = new Form { Width = 1200, Height = 800 })
-            using (var form = new M30DocForm(doc) { TopLevel = false })
+            TestProject.WithDocForm(doc, form =>
             {
-                form.Show();
-                host.Controls.Add(form);
-                host.Show();
                 var panel = TestProject.Field<TextEditPanel>(TestProject.Field<AdvertTextEdit>(form, "edtAdtText"), "edtText");
                 test(form, TestProject.Field<AdvTree>(form, "wndAdvertPackTree"), TestProject.Field<Textbox>(panel, "_richTextBox"));
-            }
+            });
         }
 
         static void Type(Textbox box, string text)

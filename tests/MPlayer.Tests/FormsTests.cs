@@ -48,13 +48,8 @@ namespace MPlayer.Tests
         {
             var doc = TestProject.Create("Delete");
             doc.NewAdvert(doc.AdvertItems[0], AdvertType.Clock);
-            using (var host = new Form())
-            using (var form = new M30DocForm(doc) { TopLevel = false })
+            TestProject.WithDocForm(doc, form =>
             {
-                // As MPlayerForm hosts its document form.
-                form.Show();
-                host.Controls.Add(form);
-                host.Show();
                 var tree = TestProject.Field<AdvTree>(form, "wndAdvertPackTree");
                 tree.SelectedNode = tree.Nodes[0].Nodes.OfType<AdvertNode>().Single(n => n.Advert.Type == AdvertType.Clock);
 
@@ -62,7 +57,7 @@ namespace MPlayer.Tests
 
                 Assert.Equal(AdvertType.Text, doc.AdvertItems[0].Items.Single().Type);
                 Assert.Single(tree.Nodes[0].Nodes);
-            }
+            });
         }
 
         [Fact]

@@ -6,6 +6,7 @@ using MPlayer.Data;
 using MPlayer.Documents;
 using MPlayer.Drawing;
 using MPlayer.FontService;
+using MPlayer.Forms;
 using MPlayer.Options;
 
 namespace MPlayer.Tests
@@ -38,6 +39,19 @@ namespace MPlayer.Tests
             doc.AdvertItems[0].Items[0].SetText(text, new DrawerAttr(FontColor.Red));
             doc.Save();
             return doc;
+        }
+
+        /// <summary>Runs the test on the project's document form, hosted as MPlayerForm hosts it.</summary>
+        public static void WithDocForm(PRIRORIODocument doc, Action<M30DocForm> test)
+        {
+            using (var host = new Form { Width = 1200, Height = 800 })
+            using (var form = new M30DocForm(doc) { TopLevel = false })
+            {
+                form.Show();
+                host.Controls.Add(form);
+                host.Show();
+                test(form);
+            }
         }
 
         /// <summary>Runs the message loop until the condition holds or the time is up.</summary>
