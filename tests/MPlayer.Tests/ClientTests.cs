@@ -136,7 +136,7 @@ namespace MPlayer.Tests
         }
 
         [Fact]
-        public void RemovingAClientFromItsRow_DropsItFromTheGridAndThePreferences()
+        public void RemovingAClientFromItsRow_DropsItFromTheGridThePreferencesAndEveryView()
         {
             var doc = TestProject.Create("Remove");
             Preference.Instance.Clients = new Dictionary<string, List<Client>>
@@ -153,6 +153,13 @@ namespace MPlayer.Tests
 
                 Assert.Equal(new[] { "Front door" }, Rows(form).Select(r => r.Name));
                 Assert.Equal(new[] { "Front door" }, Preference.Instance.Clients["Shop"].Select(c => c.Name));
+
+                // Each view is rebuilt from the full list: the group's view and All again.
+                var view = TestProject.Field<DevComponents.DotNetBar.Controls.ComboBoxEx>(form, "cmbViewMode");
+                view.SelectedIndex = 2;
+                Assert.Equal(new[] { "Front door" }, Rows(form).Select(r => r.Name));
+                view.SelectedIndex = 0;
+                Assert.Equal(new[] { "Front door" }, Rows(form).Select(r => r.Name));
             }
         }
 

@@ -416,7 +416,7 @@ namespace MPlayer.Forms
 
 		private void addClients()
 		{
-			var frm = new AddClientForm();
+			using (var frm = new AddClientForm())
 			if (frm.ShowDialog() == DialogResult.OK)
 			{
 				var comboItem = cmbViewMode.SelectedItem as ViewModeComboBoxItem;
@@ -463,7 +463,7 @@ namespace MPlayer.Forms
 					continue;
 				}
 
-				// The entry leaves the view and is also removed from its group in the preferences.
+				// The entry leaves the view; removeClientItem takes it out of the full list and its group.
 				_clientDataSource.Remove(client);
 				removeClientItem(client);
 			}
@@ -630,6 +630,7 @@ namespace MPlayer.Forms
 
 		private void removeClientItem(ClientDataItem item)
 		{
+			_lstClient.Remove(item);
 			var clientDic = Singleton<Preference>.Instance.Clients;
 			if(clientDic.ContainsKey(item.GroupName))
 			{
@@ -639,11 +640,13 @@ namespace MPlayer.Forms
 
 		private void editGroup()
 		{
-			var frm = new GroupEditForm
+			using (var frm = new GroupEditForm
 			{
 				StartPosition = FormStartPosition.CenterParent,
-			};
-			frm.ShowDialog();
+			})
+			{
+				frm.ShowDialog();
+			}
 
 			viewModeUpdate();
 			// Groups may have been added or removed, so the combo box is rebuilt before the list

@@ -231,10 +231,11 @@ namespace MPlayer.Forms
 
         public void ShowClient()
         {
-            Form frm = new ClientsForm(Document, clientManger);
-
-            frm.StartPosition = FormStartPosition.CenterParent;
-            frm.ShowDialog();
+            using (Form frm = new ClientsForm(Document, clientManger))
+            {
+                frm.StartPosition = FormStartPosition.CenterParent;
+                frm.ShowDialog();
+            }
         }
 
         #endregion ISignboardMenu implementatuion
