@@ -50,7 +50,7 @@ namespace MPlayer
             }
             // Platforms not listed above leave the path empty and end the program here, before
             // fonts or the window.
-            if (library_path == string.Empty)
+            if (string.IsNullOrEmpty(library_path))
             {
                 _ = MessageBoxEx.Show($"Library path is empty");
                 return;

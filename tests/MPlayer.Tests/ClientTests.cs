@@ -59,6 +59,11 @@ namespace MPlayer.Tests
 
                 TestProject.Field<ButtonX>(form, "btnSelectAll").PerformClick();
                 TestProject.Field<ButtonX>(form, "btnSendChecked").PerformClick();
+                // Closing from the title bar during the send asks first; answered No, the dialog and its exports stay.
+                Assert.True(TestProject.WaitFor(() => TestProject.Field<System.Threading.CancellationTokenSource>(form, "_ctsSendClients") != null));
+                Answer(DialogResult.No);
+                form.Close();
+                Assert.True(form.Visible);
 
                 Assert.True(TestProject.WaitFor(() => rows.All(r => r.Status == SendStatus.Success || r.Status == SendStatus.Error), 30000));
                 Assert.Equal(SendStatus.Success, rows.Single(r => r.Name == "Door").Status);

@@ -115,5 +115,19 @@ namespace MPlayer.Tests
                 Assert.Equal("ABC", doc.AdvertItems[0].Items[0].Drawer.ToString());
             });
         }
+
+        [Fact]
+        public void PackPanel_ShowsAZeroWait_AfterAMovieWasPreviewed()
+        {
+            var pack = TestProject.Create("Wait").AdvertItems[0];
+            using (var panel = new AdvertPackEditPanel())
+            {
+                pack.EffectWait = 3000;
+                panel.SetAdvert(pack, new Advert(AdvertType.Movie, 64, 16));
+                pack.EffectWait = 0;
+                panel.SetAdvert(pack, pack.Items[0]);
+                Assert.Equal(0, TestProject.Field<DevComponents.Editors.IntegerInput>(panel, "tbWaitTime").Value);
+            }
+        }
     }
 }

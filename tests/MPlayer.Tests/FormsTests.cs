@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -7,6 +8,7 @@ using DevComponents.DotNetBar;
 using MPlayer.Controls;
 using MPlayer.Data;
 using MPlayer.Documents;
+using MPlayer.Drawing;
 using MPlayer.Forms;
 using MPlayer.Interfaces;
 using Xunit;
@@ -61,6 +63,34 @@ namespace MPlayer.Tests
         }
 
         [Fact]
+        public void RemovingAMovieResource_RenumbersOnlyTheMovieAdverts()
+        {
+            var doc = TestProject.Create("Renumber");
+            var pack = doc.AdvertItems[0];
+            doc.NewAdvert(pack, AdvertType.Image);
+            doc.NewAdvert(pack, AdvertType.Movie);
+            string Binary(PRIRORIOType type)
+            {
+                var writer = new PRIRORIOBinary(type, 40, 20) { FilePath = Path.GetTempFileName() };
+                using (var bmp = new Bitmap(40, 20)) writer.AddFrame(bmp, 40, 20);
+                writer.Save();
+                return writer.FilePath;
+            }
+            TestProject.WithDocForm(doc, form =>
+            {
+                var tree = TestProject.Field<AdvTree>(form, "wndAdvertPackTree");
+                tree.SelectedNode = tree.Nodes[0].Nodes.OfType<AdvertNode>().Single(n => n.Advert.Type == AdvertType.Movie);
+                pack.Items[1].SetPRIRORIO(Binary(PRIRORIOType.JpegImage), 3);
+                pack.Items[2].SetPRIRORIO(Binary(PRIRORIOType.JpegMovie), 1);
+                var removed = new ResourceItem { Type = ResourceType.Movie, Media = Path.Combine(Path.GetTempPath(), "removed.mcr") };
+                typeof(M30DocForm).GetMethod("ResourceRemoved", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { removed, 0 });
+
+                Assert.Equal(0, ((PRIRORIODrawer)pack.Items[2].Drawer).Index);
+                Assert.Equal(3, ((PRIRORIODrawer)pack.Items[1].Drawer).Index);
+            });
+        }
+
+        [Fact]
         public void ModuleForm_HandsOutTheChosenModule()
         {
             var modules = new List<Module> { new Module { Type = "P10" }, new Module { Type = "P5" }, new Module { Type = "P4" } };
@@ -73,6 +103,33 @@ namespace MPlayer.Tests
                 TestProject.Field<ButtonX>(form, "btnOK").PerformClick();
                 Assert.Equal(2, form.ModuleConfig);
                 Assert.Equal("P4", grid.Rows[2].Cells[1].Value);
+            }
+        }
+
+        [Fact]
+        public void ZoomCommand_KeepsTheViewAtTheSlidersZoom()
+        {
+            var doc = TestProject.Create("Zoom");
+            using (var form = new MPlayerForm(doc.Filename))
+            {
+                form.Show();
+                var slider = TestProject.Field<SliderItem>(form, "sldZoom");
+                slider.Value = 250;
+                TestProject.Field<Command>(form, "cmdZoom").Execute();
+                var view = (BaseDocForm)typeof(MPlayerForm).GetProperty("DocForm", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+                Assert.Equal(slider.Value / 100.0, view.DocZoom, 2);
+            }
+        }
+
+        [Fact]
+        public void SetupForm_LabelsTheRowsAndColumnsFields()
+        {
+            var doc = TestProject.Create("Setup");
+            using (var form = new SetupForm(doc.Signboard, doc.BoardConfig))
+            {
+                form.Show();
+                Assert.Equal(TestProject.Field<NumericUpDown>(form, "txtRows").Top, TestProject.Field<Label>(form, "lblRows").Top);
+                Assert.Equal(TestProject.Field<NumericUpDown>(form, "txtColumns").Top, TestProject.Field<Label>(form, "lblColumns").Top);
             }
         }
 

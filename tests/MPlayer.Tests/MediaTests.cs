@@ -6,6 +6,7 @@ using MPlayer.Data;
 using MPlayer.Documents;
 using MPlayer.Options;
 using MPlayer.Drawing;
+using MPlayer.Panels;
 using MPlayer.Properties;
 using Xunit;
 
@@ -84,6 +85,26 @@ namespace MPlayer.Tests
             Assert.Equal(1, media.Count);
             Assert.Equal(doc.Signboard.Width, media.Width);
             Assert.Equal(Color.Blue.ToArgb() & 0xF0F0F0, media.Bitmap.GetPixel(media.Width / 2, media.Height / 2).ToArgb() & 0xF0F0F0);
+
+            // A closed tile lets its image go and paints without it.
+            box.Image = Image.FromFile(item.Thumbnail);
+            box.Close();
+            Assert.Null(box.Image);
+            using (var shot = new Bitmap(box.Width, box.Height)) box.DrawToBitmap(shot, box.ClientRectangle);
+        }
+
+        [Fact]
+        public void RemovingTheSelectedLastTile_LeavesNoCurrentTile()
+        {
+            using (var panel = new PRIRORIOEditPanel())
+            {
+                var last = new AnimateBoxItem();
+                panel.AddAnimateBox(new AnimateBoxItem());
+                panel.AddAnimateBox(last);
+                last.IsSelected = true;
+                panel.RemoveLast();
+                Assert.Null(panel.CurrentItem);
+            }
         }
     }
 }

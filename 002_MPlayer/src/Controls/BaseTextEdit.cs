@@ -23,7 +23,7 @@ namespace MPlayer.Controls
         {
             base.SetAdvert(advertPack, advert);
 
-            if(EditAdvert != null)
+            if(EditAdvert?.EffectIn != null)
             {
                 var effectIn = EditAdvert.EffectIn;
                 // The panel is refilled unbound, so its change events neither write to the advert

@@ -63,7 +63,7 @@ namespace MPlayer.Forms
 
         private void BtnOK_Clicked()
         {
-            if (txtClientName.Text.Length <= 0 || txtIPAddr.Value?.Length <= 0 || (ckbMultiIP.Checked && string.IsNullOrEmpty(txtIPAddrEnd.Text)))
+            if (txtClientName.Text.Length <= 0 || string.IsNullOrEmpty(txtIPAddr.Value) || (ckbMultiIP.Checked && string.IsNullOrEmpty(txtIPAddrEnd.Text)))
             {
                 MessageBoxEx.Show(this, Resources.DLG_AddClient_MSG_IPEmpty);
                 return;

@@ -58,6 +58,8 @@ namespace MPlayer.Forms
                         new Rectangle(0, 4, 4, 4),
                         };
             graphics.FillRectangles(br, rect);
+            br.Dispose();
+            graphics.Dispose();
             return bitmap;
         }
 

@@ -105,6 +105,14 @@ namespace MPlayer.Forms
 		protected override void OnClosing(CancelEventArgs e)
 		{
 			base.OnClosing(e);
+			// Closing from the title bar during a send asks as the Close button does; the temp
+			// exports stay until the send has ended.
+			if (_ctsSendClients != null)
+			{
+				e.Cancel = true;
+				cancel();
+				return;
+			}
 
 			// This deletes only the temp exports. The document's own images and videos are left in
 			// place.
@@ -587,6 +595,10 @@ namespace MPlayer.Forms
 						throw new Exception("Received End Transfer Message Fail");
 					}
 				}
+				else
+				{
+					throw new IOException("Transfer Incomplete");
+				}
 
 				item.Status = SendStatus.Success;
 			}
@@ -927,6 +939,11 @@ namespace MPlayer.Forms
 
 		private void clearSendInfo()
 		{
+			// Nothing was exported when loading failed.
+			if (_sendInfos == null)
+			{
+				return;
+			}
 			foreach(var i in _sendInfos)
 			{
 				if(i.IsTempFile)

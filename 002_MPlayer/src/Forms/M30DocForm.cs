@@ -754,7 +754,7 @@ namespace MPlayer.Forms
                             {
                                 if(nodeType == prirorio.Type && prirorio.Index == index)
                                     node.Advert.SetPRIRORIO("", -1);
-                                else if (prirorio.Index > index)
+                                else if (nodeType == prirorio.Type && prirorio.Index > index)
                                     node.Advert.ReducePRIRORIOIndex();
                             }
                         }

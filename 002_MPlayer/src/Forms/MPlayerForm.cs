@@ -813,7 +813,8 @@ namespace MPlayer.Forms
                 zoom = (int)(200 * ((zoom - 100) / 100.0f) + 100);
             }
 
-            this.SetViewZoom(zoom);
+            // The slider ends at ZoomMax, so the view stops there with it.
+            this.SetViewZoom(Math.Min(zoom, ZoomMax));
         }
 
         #endregion

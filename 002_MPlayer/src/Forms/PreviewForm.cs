@@ -33,7 +33,7 @@ namespace MPlayer.Forms
 
         Layer bkgndLayer;
 
-        bool updateTaskStop = false;
+        volatile bool updateTaskStop = false;
         Task taskUpdate;
 
         System.ComponentModel.IContainer components = null;
@@ -62,8 +62,11 @@ namespace MPlayer.Forms
         {
             while(!updateTaskStop)
             {
-                bkgndLayer.DrawRainbowRectangle(0, 0, -1, -1);
-                bkgndLayer.FillRainbowRectangle(10, 10, 30, 30);
+                lock (bkgndLayer)
+                {
+                    bkgndLayer.DrawRainbowRectangle(0, 0, -1, -1);
+                    bkgndLayer.FillRainbowRectangle(10, 10, 30, 30);
+                }
                 Invalidate();
                 Thread.Sleep(20);
             }
@@ -96,7 +99,10 @@ namespace MPlayer.Forms
         {
             // The frame is built in memBitmap and then copied to the screen in a single DrawImage.
             memGraph.FillRectangle(Brushes.Black, 0, 0, memBitmap.Width, memBitmap.Height);
-            memGraph.DrawImage(bkgndLayer.Bitmap, 0, 0);
+            lock (bkgndLayer)
+            {
+                memGraph.DrawImage(bkgndLayer.Bitmap, 0, 0);
+            }
 
             e.Graphics.DrawImage(memBitmap, 0, 0);
         }

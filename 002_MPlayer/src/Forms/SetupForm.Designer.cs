@@ -152,7 +152,7 @@ namespace MPlayer.Forms
             // 
             // lblColumns
             // 
-            this.lblColumns.Location = new System.Drawing.Point(9, 43);
+            this.lblColumns.Location = new System.Drawing.Point(9, 73);
             this.lblColumns.Name = "lblColumns";
             this.lblColumns.Size = new System.Drawing.Size(69, 20);
             this.lblColumns.TabIndex = 25;
@@ -161,7 +161,7 @@ namespace MPlayer.Forms
             // 
             // lblRows
             // 
-            this.lblRows.Location = new System.Drawing.Point(9, 73);
+            this.lblRows.Location = new System.Drawing.Point(9, 43);
             this.lblRows.Name = "lblRows";
             this.lblRows.Size = new System.Drawing.Size(69, 21);
             this.lblRows.TabIndex = 24;

@@ -288,6 +288,7 @@ namespace MPlayer.Forms
                 txtModule.Value = frm.ModuleConfig;
                 _boardConfig.ScanLine = frm.ModuleConfig;
             }
+            frm.Dispose();
         }
         #endregion
     }

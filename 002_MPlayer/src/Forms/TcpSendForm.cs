@@ -41,6 +41,10 @@ namespace MPlayer.Forms {
     public class TcpSendForm : OfficeForm {
         private PRIRORIODocument m_doc;
         /// <summary>
+        /// The servers the last search found, in the order of the server list.
+        /// </summary>
+        private List<Client> m_servers = new List<Client>();
+        /// <summary>
         /// The same port serves discovery pings and file transfer.
         /// </summary>
         private const int NET_SERVER_PORT = 7530;
@@ -126,7 +130,7 @@ namespace MPlayer.Forms {
 
         private async void SetAdapter( bool dhcp ) {
             // Needs a selected row. MultiSelect is off, so index 0 is the only selection.
-            DataGridViewRow row = dgvAdapter.SelectedRows[ 0 ];
+            DataGridViewRow row = dgvAdapter.SelectedRows.Count > 0 ? dgvAdapter.SelectedRows[ 0 ] : null;
 
             if ( row != null ) {
                 AdapterInfo info = row.Tag as AdapterInfo;
@@ -256,6 +260,7 @@ namespace MPlayer.Forms {
                     this.cmbServerList.SelectedIndex = 0;
                 }
             }
+            this.m_servers = conn;
 
             this.EnableControl();
         }
@@ -269,13 +274,13 @@ namespace MPlayer.Forms {
                 return;
             }
 
-            // Sending goes on only when the stored client list has an entry at the selected index.
-            if ( Singleton<Preference>.Instance.Clients.Count <= this.cmbServerList.SelectedIndex ) {
+            // Sending goes on only when the found server list has an entry at the selected index.
+            if ( this.m_servers.Count <= this.cmbServerList.SelectedIndex ) {
                 this.EnableControl();
                 return;
             }
 
-            IPAddress host = IPAddress.Loopback;
+            IPAddress host = IPAddress.Parse( this.m_servers[ this.cmbServerList.SelectedIndex ].IP );
 
             // Export and transfer run on the thread pool. The returned bool picks the success or
             // failure message.
@@ -354,6 +359,9 @@ namespace MPlayer.Forms {
                         if ( recvData.cmd != ( int )Command.TransferEnd ) {
                             throw new Exception( "Received End Transfer Message Fail" );
                         }
+                    }
+                    else {
+                        throw new Exception( "Transfer Incomplete" );
                     }
                 }
                 catch ( Exception msg ) {

@@ -31,9 +31,9 @@ namespace MPlayer.Options
                 return;
 
             IsRunning = true;
+            _taskCancelToken = new CancellationTokenSource();
             _taskSearch = Task.Run(async () =>
             {
-                _taskCancelToken = new CancellationTokenSource();
                 // MinValue makes the first pass search at once instead of waiting one interval.
                 _taskTimer = DateTime.MinValue;
 

@@ -175,7 +175,7 @@ namespace MPlayer.Panels
             try
             {
                 this.EffectTime = advertPack.EffectPlay;
-                this.WaitTime = advertPack.EffectWait;
+                // The minimum is set before the wait time, so the control does not clamp it.
                 // With no preview advert, the wait label and minimum are those of no advert type.
                 switch (advert?.Type ?? Data.AdvertType.None)
                 {
@@ -189,6 +189,7 @@ namespace MPlayer.Panels
                         this.tbWaitTime.MinValue = 0;
                         break;
                 }
+                this.WaitTime = advertPack.EffectWait;
                 this.BackgroundIndex = advertPack.Background;
             }
             finally

@@ -382,6 +382,7 @@ namespace MPlayer.Panels
                         case EffectService.Type.Auto:
                         case EffectService.Type.None:
                             _currentItems = null;
+                            CurrentItem = null;
                             OnEffectChanged();
                             break;
 

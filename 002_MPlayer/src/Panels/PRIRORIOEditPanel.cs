@@ -229,6 +229,8 @@ namespace MPlayer.Panels
 
             if (aniBox?.IsSelected == true)
                 CurrentItem = aniBox;
+            else if (aniBox == CurrentItem)
+                CurrentItem = null;
         }
 
         public void AddAnimateBox(AnimateBoxItem aniBox)
@@ -250,6 +252,7 @@ namespace MPlayer.Panels
             {
                 AnimateBoxItem last = _aniBoxs[_aniBoxs.Count - 1];
                 removeItem(last);
+                if (last == CurrentItem) CurrentItem = null;
             }
         }
 

@@ -139,7 +139,8 @@ namespace MPlayer.Controls.Items
             if (Image != null)
             {
                 var img = Image;
-                Image = null;
+                ImageAnimator.StopAnimate(img, onFrameChanged);
+                _image = null;
                 img.Dispose();
             }
         }
@@ -230,12 +231,13 @@ namespace MPlayer.Controls.Items
         {
             if (image != null)
             {
+                if (_image != null) ImageAnimator.StopAnimate(_image, onFrameChanged);
                 _image = image;
                 IsAnimate = ImageAnimator.CanAnimate(Image);
                 if (IsAnimate)
                 {
                     // The callback fires on each frame change and repaints the tile.
-                    ImageAnimator.Animate(Image, (s, e) => updateFrame());
+                    ImageAnimator.Animate(Image, onFrameChanged);
                 }
                 else
                 {
@@ -248,6 +250,8 @@ namespace MPlayer.Controls.Items
         {
             Invalidate();
         }
+
+        private void onFrameChanged(object sender, EventArgs e) => updateFrame();
 
         public void SetResrouce(ResourceItem item)
         {
