@@ -21,11 +21,26 @@ namespace MPlayer.Tests
             Assert.Equal("Shop window", opened.Name);
             Assert.Equal(SIGNBOARD.UNI_576x96, opened.Signboard.Model);
             Assert.Equal(512, opened.Signboard.Width);
+            // The opened board still keeps the module columns in step with its size.
+            opened.Signboard.Width = 256;
+            Assert.Equal(16, opened.BoardConfig.Column);
             Assert.Equal(new[] { "Pack 1" }, opened.AdvertNames);
             var advert = opened.AdvertItems[0].Items.Single();
             Assert.Equal(AdvertType.Text, advert.Type);
             Assert.Equal("Sale 가", advert.Drawer.ToString());
             Assert.All(((TextDrawer)advert.Drawer).CharItems, c => Assert.Equal((int)FontColor.Red, c.FA_Color));
+        }
+
+        [Fact]
+        public void OldProject_LeavesOutAResourceOfAnotherKind()
+        {
+            var doc = new PRIRORIODocument(TestProject.Directory);
+            new PRIRORIOBinary(PRIRORIOType.GZipText, 8, 8) { FilePath = Path.Combine(doc.GetResourceDir(), "note" + doc.GetExtension()) }.Save();
+            File.WriteAllText(Path.Combine(TestProject.Directory.Document, "old.mcrproj"), "{\"Name\":\"Old\",\"Width\":64,\"Height\":16,\"ImageResources\":{\"Note\":\"note\"}}");
+
+            doc.Open("old.mcrproj");
+            Assert.Equal("Old", doc.Name);
+            Assert.Empty(doc.Resources);
         }
 
         [Fact]

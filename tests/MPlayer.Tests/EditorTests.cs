@@ -90,6 +90,17 @@ namespace MPlayer.Tests
 
                 Assert.Equal("Hello", pack.Items[0].Drawer.ToString());
                 Assert.Equal("Two", pack.Items[1].Drawer.ToString());
+
+                // At half size, a click at (10, 14) on the view is (20, 28) on the board: the second advert.
+                form.DocZoom = 0.5;
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                var view = TestProject.Field<AdvertView>(form, "wndAdvertView");
+                typeof(AdvertView).GetMethod("AdvertView_MouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { view, new MouseEventArgs(MouseButtons.Left, 1, 10, 14, 0) });
+                Assert.Same(pack.Items[1], ((AdvertNode)tree.SelectedNode).Advert);
+
+                // A rebuilt window handle leaves the view in place.
+                typeof(Control).GetMethod("RecreateHandle", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, null);
+                Assert.False(view.IsDisposed);
             });
         }
 

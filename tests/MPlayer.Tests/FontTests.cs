@@ -28,5 +28,16 @@ namespace MPlayer.Tests
             Assert.Equal(0, lit[1]);
             Assert.True(lit[2] > 0);
         }
+
+        [Fact]
+        public void Layer_CopiesEveryRowOfATallerLayerThatStartsAboveIt()
+        {
+            var board = new Layer(4, 4);
+            var tall = new Layer(4, 8);
+            board.Clear(HTML.Black);
+            tall.Clear(HTML.White);
+            board.Draw(tall, 0, -2);
+            Assert.All(Enumerable.Range(0, 4), y => Assert.True(board[y][0].R > 200));
+        }
     }
 }

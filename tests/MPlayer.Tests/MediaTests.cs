@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -59,6 +60,16 @@ namespace MPlayer.Tests
                 Assert.Equal(8, drawer.Width);
             }
             Assert.Equal(50, Typeref.Singleton<Animation>.Instance.Count);
+
+            // An effect of odd width: each row of its two frames takes two bytes.
+            var header = new byte[16];
+            BitConverter.GetBytes((ushort)3).CopyTo(header, 2);
+            BitConverter.GetBytes((ushort)1).CopyTo(header, 4);
+            BitConverter.GetBytes((ushort)2).CopyTo(header, 6);
+            var rgx = new RGXBinary(header.Concat(new byte[] { 0x12, 0x30, 0x45, 0x60 }).ToArray());
+            using (var first = rgx.Bitmap)
+            using (var second = rgx.Bitmap)
+                Assert.NotEqual(first.GetPixel(0, 0).ToArgb() & 0xFFFFFF, second.GetPixel(0, 0).ToArgb() & 0xFFFFFF);
         }
 
         [Fact]

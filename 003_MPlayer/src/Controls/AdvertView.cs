@@ -146,9 +146,10 @@ namespace MPlayer.Controls
         /// </summary>
         protected override void OnHandleDestroyed(EventArgs e)
         {
+            base.OnHandleDestroyed(e);
             // Under Mono, Dispose destroys the handle again and so comes back here; a control
-            // already being disposed is left to finish.
-            if (!Disposing) Dispose(true);
+            // already being disposed is left to finish, and a recreated handle keeps the control.
+            if (!Disposing && !RecreatingHandle) Dispose(true);
         }
         /// <summary>
         /// The layer is held in unscaled pixels, at least 1x1, while the control size is the layer
@@ -492,7 +493,7 @@ namespace MPlayer.Controls
                 bTrackerMove = false;
                 OnTrackerChanged?.Invoke(this, new TrackerChangedEventArgs(this.Rect));
             }
-            else if(!curAdvert?.Rect.Contains(e.Location) ?? true)
+            else if(!curAdvert?.Rect.Contains((int)(e.X / fZoom), (int)(e.Y / fZoom)) ?? true)
             {
                 OnScreenClick?.Invoke(this, new MouseEventArgs(e.Button, e.Clicks, 
                     (int)(e.X / fZoom), (int)(e.Y / fZoom), e.Delta));
@@ -547,6 +548,8 @@ namespace MPlayer.Controls
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
+            // The same lock as the redraw loop, so the layer is not painted while it is drawn.
+            lock (thLocker)
             if(viewLayer != null)
             {
                 var bmp = viewLayer.Bitmap;

@@ -19,6 +19,8 @@ namespace MPlayer.Controls
         private static extern bool ShowCaret(IntPtr hWnd);
         [DllImport("user32.dll", EntryPoint = "SetCaretPos")]
         private static extern bool SetCaretPos(int X, int Y);
+        [DllImport("user32.dll", EntryPoint = "ValidateRect")]
+        private static extern bool ValidateRect(IntPtr hWnd, IntPtr lpRect);
 
         // 重新定义需要处理的win api调用常量
         private const int WM_USER = 0x0400;
@@ -72,7 +74,8 @@ namespace MPlayer.Controls
             {
                 case WM_PAINT:
                     {
-
+                        // The update region is validated, or WM_PAINT keeps coming.
+                        ValidateRect(m.HWnd, IntPtr.Zero);
                     }
                     break;
                 // Reflected notifications go to ShowCaret and never reach the base WndProc.

@@ -85,6 +85,7 @@ namespace MPlayer.Controls
             this.thRunning = true;
             this.thLocker = new object();
             this.thUpdate = new System.Threading.Thread(() => this.UpdateImage());
+            this.thUpdate.IsBackground = true;
             this.thUpdate.Start();
         }
 

@@ -11,8 +11,8 @@ namespace MPlayer.Controls
     public class TransparentView : Control
     {
         static Bitmap bmpBkgndTile = null;
-        static Color clrTrans1 = Color.FromArgb(15790320);
-        static Color clrTrans2 = Color.FromArgb(14737632);
+        static Color clrTrans1 = Color.FromArgb(240, 240, 240);
+        static Color clrTrans2 = Color.FromArgb(224, 224, 224);
         private const int tileSize = 32;
         /// <summary>
         /// The tile is built once per process. It has two 16 px squares in clrTrans2 on a clrTrans1
@@ -37,6 +37,8 @@ namespace MPlayer.Controls
         {
             InitializeComponent();
             DoubleBuffered = true;
+            // The tile repeats as the background.
+            BackgroundImage = bmpBkgndTile;
             // This keeps the control at least as large as one tile.
             MinimumSize = new Size(tileSize, tileSize);
         }

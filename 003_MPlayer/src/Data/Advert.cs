@@ -832,8 +832,12 @@ namespace MPlayer.Data
 
         private void SetType(AdvertType type)
         {
-            advertType = type;
-            Drawer?.Dispose();
+            lock (advertLock)
+            {
+                advertType = type;
+                Drawer?.Dispose();
+                Drawer = null;
+            }
         }
 
         /// <summary>
@@ -1018,11 +1022,11 @@ namespace MPlayer.Data
             switch (tick)
             {
                 case ResTick.Image:
-                    return (Event.GetResTick(tick) / nEffectPlayCount);
+                    return (Event.GetResTick(tick) / Math.Max(nEffectPlayCount, 1));
 
                 case ResTick.Movie:
                 default:
-                    return (Event.GetResTick(tick) / (nEffectPlayCount >> 2));
+                    return (Event.GetResTick(tick) / Math.Max(nEffectPlayCount >> 2, 1));
             }
         }
         /// <summary>

@@ -137,6 +137,7 @@ namespace MPlayer.Data
         {
             // Disposes the advert only when it belonged to this pack; an advert that is not in the
             // list is left untouched.
+            lock (apLock)
             if (lstAdvert.Contains(advert))
             {
                 this.lstAdvert.Remove(advert);
@@ -247,6 +248,7 @@ namespace MPlayer.Data
                             {"wait", 1000}
                         });
                     }
+                    lock (apLock)
                     lstAdvert.ForEach(delegate (Advert a)
                     {
                         JObject o = a.GetExportData(bServer);

@@ -57,7 +57,7 @@ namespace MPlayer.Data
         /// </summary>
         public ResourceItem GetResourceItem(Documents.PRIRORIODocument doc, bool bFnameUUID = true, Documents.IMAGE_FORMAT fmt = Documents.IMAGE_FORMAT.JPEG)
         {
-            string uuid = string.Empty;
+            string uuid = bFnameUUID ? Guid.NewGuid().ToString() : Name;
             try
             {
                 PRIRORIOBinary bin = null;

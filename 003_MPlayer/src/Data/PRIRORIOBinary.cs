@@ -410,7 +410,8 @@ namespace MPlayer.Data
                             // A JPEG frame replaces the working bitmap with a new decoded image
                             // rather than writing into the existing one.
                             mBitmap.Dispose();
-                            mBitmap = (Bitmap)Image.FromStream(raw);
+                            // Copied, since the decoded image needs its stream, which closes here.
+                            using (Image img = Image.FromStream(raw)) mBitmap = new Bitmap(img);
                         }                        
                         break;
                     case PRIRORIOType.ZlibText:

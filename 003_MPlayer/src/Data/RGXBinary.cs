@@ -90,7 +90,8 @@ namespace MPlayer.Data
             GroupCount = BitConverter.ToUInt16(binary, 10);
 
             // Two pixels per byte. For example, 32×16 gives 16 × 16 = 256 bytes per frame.
-            frameSize = (Width >> 1) * Height;
+            // An odd width rounds up, as each row does when it is read.
+            frameSize = ((Width + 1) >> 1) * Height;
             raw = new byte[frameSize * FrameCount];
 
             Buffer.BlockCopy(binary, 16, raw, 0, raw.Length);

@@ -227,9 +227,8 @@ namespace MPlayer.Documents
             _prirorioDirectory = info;
             Created = DateTime.Now;
             Signboard = new Signboard();
-            // Keeps BoardConfig's column and row in step with the board size, but only for this
-            // initial Signboard. Opening a version 4 file replaces Signboard, and the new instance
-            // has no handler attached.
+            // Keeps BoardConfig's column and row in step with the board size. Opening a file
+            // replaces Signboard, and OpenSignboard attaches the same handler to the new one.
             Signboard.SizeChanged += (s, e) =>
             {
                 UpdateConfig();
@@ -305,7 +304,7 @@ namespace MPlayer.Documents
                         case 0:
                             // Version 0 stored only name-to-file pairs. The resource type comes
                             // from the header of the binary file, and a type outside the six
-                            // listed gives null, which is then added to Resources as it is.
+                            // listed gives null, which is not added to Resources.
                             Func<string, string, ResourceItem> getResItem = (res_name, res_filename) =>
                             {
                                 var filePath = Path.Combine(GetResourceDir(), res_filename + GetExtension());
@@ -338,7 +337,8 @@ namespace MPlayer.Documents
                                 // movies.
                                 json["ImageResources"].ToObject<Dictionary<string, string>>().ToList().ForEach(v =>
                                 {
-                                    Resources.Add(getResItem(v.Key, v.Value));
+                                    var item = getResItem(v.Key, v.Value);
+                                    if (item != null) Resources.Add(item);
                                 });
 
                             }
@@ -346,7 +346,8 @@ namespace MPlayer.Documents
                             {
                                 json["MovieResources"].ToObject<Dictionary<string, string>>().ToList().ForEach(v =>
                                 {
-                                    Resources.Add(getResItem(v.Key, v.Value));
+                                    var item = getResItem(v.Key, v.Value);
+                                    if (item != null) Resources.Add(item);
                                 });
                             }
                             break;
@@ -517,6 +518,7 @@ namespace MPlayer.Documents
             if (json.ContainsKey("Signboard"))
             {
                 Signboard = json["Signboard"].ToObject<Signboard>();
+                Signboard.SizeChanged += (s, e) => { UpdateConfig(); };
             }
         }
         /// <summary>

@@ -87,7 +87,7 @@ namespace MPlayer.Drawing
                     {
                         int dstX = srcX;
                         
-                        if((dstX < 0) || (dstX >= bitmap.Width)) continue;
+                        if((dstX < 0) || (dstX >= Width)) continue;
                         switch (bitmap.PixelMode)
                         {
                             case PixelMode.Mono:

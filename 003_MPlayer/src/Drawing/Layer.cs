@@ -246,12 +246,12 @@ namespace MPlayer.Drawing
                 ry = 0;
             }
 
-            if (rh - cy >= Height) rh = Height - cy;
+            // Trims the copied height the same way at this layer's bottom edge.
+            if (ry + rh - cy > Height) rh = Height - ry + cy;
 
             for (y = 0; y < rh - cy; y++)
             {
-                // Rows outside this layer are skipped one by one, since the height trim above does
-                // not take the y offset into account.
+                // Rows outside this layer are skipped one by one.
                 if (ry + y < 0 || ry + y >= Height) continue;
 
                 RGB[] lstA = GetLine(ry + y);
@@ -284,6 +284,7 @@ namespace MPlayer.Drawing
             for (int y = 0; y < rect.Height; y++)
             {
                 RGB[] dst = GetLine(rect.Top + y);
+                if (dst == null) continue;
                 RGB src = drawer.Layer[y][dx];
                 for (int x = 0; x < rect.Width; x++)
                 {

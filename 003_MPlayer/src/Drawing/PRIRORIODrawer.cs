@@ -175,7 +175,10 @@ namespace MPlayer.Drawing
 
                 // Nothing is drawn when the placed image lies wholly outside the view.
                 if((sx + bmp.Width < 0) || (sx >= Width) || (sy + bmp.Height < 0) || (sy >= Height))
+                {
+                    bmpDraw?.Dispose();
                     return;
+                }
 
                 srcX = 0;
                 if(sx < 0)
@@ -231,6 +234,8 @@ namespace MPlayer.Drawing
                 // The bitmap may belong to _binary, so it is only unlocked here and must not be
                 // disposed.
                 bmp.UnlockBits(bmpData); // Do note use bmp.Dispose() if _binary.Bitmap in use
+                // The resized copy is this call's own.
+                bmpDraw?.Dispose();
             }
         }
     }

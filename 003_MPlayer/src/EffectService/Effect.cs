@@ -759,7 +759,7 @@ namespace MPlayer.EffectService {
                     for (idx = 0; idx < drawer.CharItems.Length; idx++) {
                         DrawerItem item = drawer.CharItems[idx];
 
-                        if (((x + item.Width) > 0) && (x < rect.Width)) item.DrawItem(charLayer, x, (this.Advert.AlignY + nextY), 0xFFFFFF00);
+                        if (((x + item.Width) > 0) && (x < rect.Width)) item.DrawItem(charLayer, x, nextY, 0xFFFFFF00);
                         x += item.Width;
                     }
 
@@ -767,7 +767,7 @@ namespace MPlayer.EffectService {
                     for(idx = 0; idx < drawer.CharItems.Length; idx++) {
                         DrawerItem item = drawer.CharItems[idx];
 
-                        if(((nextX + item.Width) > 0) && (nextX < rect.Width)) item.DrawItem(charLayer, nextX, (this.Advert.AlignY + nextY), 0xFF00FFFF);
+                        if(((nextX + item.Width) > 0) && (nextX < rect.Width)) item.DrawItem(charLayer, nextX, nextY, 0xFF00FFFF);
                         nextX += item.Width;
                     }
 

@@ -19,9 +19,10 @@ namespace MPlayer.Environment
                 case PlatformID.Unix:
                 case PlatformID.MacOSX:
                     string currentPath = System.Environment.GetEnvironmentVariable(LD_LIBRARY_PATH);
-                    // The path is only appended when the variable already has a value, so an unset
-                    // or blank variable stays unchanged.
-                    if(!string.IsNullOrWhiteSpace(currentPath) && !currentPath.Contains(path) )
+                    // An unset or blank variable is set to the path; otherwise the path is appended.
+                    if(string.IsNullOrWhiteSpace(currentPath))
+                        System.Environment.SetEnvironmentVariable(LD_LIBRARY_PATH, path);
+                    else if(!currentPath.Contains(path) )
                     { 
                         string newPath = currentPath + System.IO.Path.PathSeparator + path;
                         System.Environment.SetEnvironmentVariable(LD_LIBRARY_PATH, newPath);

@@ -128,6 +128,9 @@ namespace MPlayer.Media
 					// to _videoStream.
 					do
 					{
+						// A skipped packet of another stream is released before the next read
+						ffmpeg.av_packet_unref(_pAVPacket);
+
 						// Read frame
 						ret = ffmpeg.av_read_frame(_pCtxFormat, _pAVPacket);
 
@@ -156,6 +159,10 @@ namespace MPlayer.Media
 					, _pAVFrame
 					);
 			} while (ret == ffmpeg.AVERROR(ffmpeg.EAGAIN));
+
+			// The decoder's end gives null as the container's does; other errors throw
+			if (ret == ffmpeg.AVERROR_EOF) return null;
+			ret.ThrowExceptionIfError();
 
 			// Return decoded frame data
 			return DecodeVideoFrame(_pAVFrame);

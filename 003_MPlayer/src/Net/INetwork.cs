@@ -112,8 +112,8 @@ namespace MPlayer.Net
                         if (data.cmd == 0xB2) break;
                     }
                     // After all attempts fail the loop stops, yet the closing 0xBF is still sent
-                    // below.
-                    if (try_count <= 0) break;
+                    // below; the send reports failure.
+                    if (try_count <= 0) { result = false; break; }
                     // The peer acknowledges with the block index it accepted; another index moves
                     // the sender back or forward to that block.
                     if (data.idx == i)

@@ -100,6 +100,7 @@ namespace MPlayer.Net
                             continue;
                         if (IPAddress.IsLoopback(ipInfo.Address))
                             continue;
+                        infos.Add(new NetworkInfo { IP = ipInfo.Address, Subnet = ipInfo.IPv4Mask });
                     }
                 }
             } catch { }
@@ -237,11 +238,17 @@ namespace MPlayer.Net
                     return false;
                 unsafe {
                     int i = 0, pos = 0, bytes = 0;
-                    // A packet is parsed from a single Read, so header and payload must arrive
-                    // together. The length is then checked against the bytes actually read.
-                    bytes = tcpClient.GetStream().Read(m_socketBuffer, 0, m_socketBuffer.Length);
-                    // Zero bytes means the peer closed the connection.
-                    if (bytes == 0)
+                    NetworkStream stream = tcpClient.GetStream();
+                    // Reads until the buffer holds count bytes, so a packet split across reads is
+                    // joined and the bytes of a following packet stay in the stream. Zero bytes
+                    // means the peer closed the connection.
+                    bool Fill(int count)
+                    {
+                        for (int n; bytes < count; bytes += n)
+                            if ((n = stream.Read(m_socketBuffer, bytes, count - bytes)) == 0) return false;
+                        return true;
+                    }
+                    if (!Fill(12))
                         return false;
                     netData.crc = m_socketBuffer[pos++];
                     netData.cmd = m_socketBuffer[pos++];
@@ -252,9 +259,9 @@ namespace MPlayer.Net
                     netData.len = BitConverter.ToInt32(m_socketBuffer, pos);
                     pos += sizeof(int);
                     if (netData.len > 0) {
-                        // Reject a payload longer than the limit or longer than what arrived. A
-                        // negative length skips the payload entirely.
-                        if (netData.len > MAX_DATA_LENGTH || netData.len > bytes - pos)
+                        // Reject a payload longer than the limit or one the peer does not send in
+                        // full. A negative length skips the payload entirely.
+                        if (netData.len > MAX_DATA_LENGTH || !Fill(pos + netData.len))
                             return false;
                         // The existing array is reused only when its length equals the payload
                         // length.
@@ -264,8 +271,7 @@ namespace MPlayer.Net
                             netData.data[i] = m_socketBuffer[pos++];
                     }
                     byte crc = 0;
-                    // The receive checksum covers every byte this read returned, so any bytes past
-                    // the declared payload also enter the sum.
+                    // The receive checksum covers the header after byte 0 and the payload.
                     for (i = 1; i < bytes; i++)
                         crc += m_socketBuffer[i];
                     return crc == netData.crc;

@@ -139,11 +139,11 @@ namespace MPlayer.Library.Common
                     FileInfo fileInfo = new FileInfo(f);
                     if (fileInfo.Exists)
                     {
-                        using (var stream = new FileStream(f, FileMode.Open))
+                        using (var stream = new FileStream(f, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                         {
                             // Files that do not exist are skipped. The size is cast to int, so
-                            // files of 2 GiB or more get the wrong value. FileMode.Open with
-                            // default sharing can fail on a file that is already open.
+                            // files of 2 GiB or more get the wrong value. The file is only read,
+                            // so a read-only file or one open elsewhere is hashed too.
                             lstHash.Add(new HashValue(Path.GetFileName(f), (int)fileInfo.Length, md5.ComputeHash(stream)));
                         }
                     }
