@@ -116,13 +116,14 @@ namespace MPlayer.Options
             if (!_clients.ContainsKey(macAddr))
             {
                 var config = await _udpSearch.GetConfig(info.MacAddress);
+                Tcp socket = null;
                 try
                 {
                     var client = new Client();
                     if (client.SetValue(config))
                     {
                         var ipaddr = client.IP.ToString();
-                        var socket = new Tcp(ipaddr, NET_SERVER_PORT, 1000);
+                        socket = new Tcp(ipaddr, NET_SERVER_PORT, 1000);
                         var pkt = socket.CreateNetData();
 
                         socket.Connect(3000);
@@ -151,6 +152,11 @@ namespace MPlayer.Options
                 catch (Exception ex)
                 {
                     Exceptions.ExceptionInfo(ex);
+                }
+                finally
+                {
+                    // A controller that fails the exchange still has its socket released.
+                    socket?.Close();
                 }
             }
         }

@@ -534,6 +534,12 @@ namespace MPlayer.Panels
             {
                 components.Dispose();
             }
+            // Only the shown preview set sits in the flow panel; every set is disposed here.
+            if (disposing)
+            {
+                foreach (var set in new[] { _effectAniBoxs_00, _effectAniBoxs_01, _effectAniBoxs_02, _effectAniBoxs_03, _effectAniBoxs_04, _effectAniBoxs_05, _effectAniBoxs_06, _effectAniBoxs_07 })
+                    if (set != null) foreach (var box in set) box.Dispose();
+            }
             base.Dispose(disposing);
         }
 

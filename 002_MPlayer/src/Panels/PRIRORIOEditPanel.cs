@@ -141,14 +141,16 @@ namespace MPlayer.Panels
 
         protected void openAddDialog()
         {
-            OpenFileDialog ofd = new OpenFileDialog();
-            ofd.Filter = FileFilter;
-            ofd.Multiselect = true;  
-            ofd.CheckPathExists = true;
-            if (ofd.ShowDialog() != System.Windows.Forms.DialogResult.OK)
-                return;
+            using (OpenFileDialog ofd = new OpenFileDialog())
+            {
+                ofd.Filter = FileFilter;
+                ofd.Multiselect = true;  
+                ofd.CheckPathExists = true;
+                if (ofd.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                    return;
 
-            AddResources(ofd.FileNames);
+                AddResources(ofd.FileNames);
+            }
         }
 
         /// <summary>

@@ -337,6 +337,7 @@ namespace MPlayer.Controls.Items
                 }
             };
 
+            PRIRORIOBinary writer = null;
             try
             {
                 var frmMain = Singleton<Preference>.Instance;
@@ -345,7 +346,7 @@ namespace MPlayer.Controls.Items
                 int surfWidth = curBoard.Width;
                 int surfHeight = curBoard.Height;
                 var filename = Path.Combine(prirorioDirectory.Target, $"{Guid.NewGuid()}{prirorioDirectory.TargetExt}");
-                var writer = new PRIRORIOBinary(getPRIRORIOType(curBoard.Model, item.Type, frmMain.ImageFormat), surfWidth, surfHeight);
+                writer = new PRIRORIOBinary(getPRIRORIOType(curBoard.Model, item.Type, frmMain.ImageFormat), surfWidth, surfHeight);
                 switch (item.Type)
                 {
                     case ResourceType.Picture:
@@ -388,6 +389,12 @@ namespace MPlayer.Controls.Items
             catch (Exception ex)
             {
                 Exceptions.ExceptionInfo(ex);
+            }
+            finally
+            {
+                // A failed conversion also lets go of the handler and the frames read so far.
+                item.ProgressChanged -= dlgProgress;
+                writer?.Close();
             }
         }
 
