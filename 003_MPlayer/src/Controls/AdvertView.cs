@@ -509,6 +509,10 @@ namespace MPlayer.Controls
                 // This blocks until the loop finishes its current sleep, so the wait can last up
                 // to Interval ms.
                 thUpdate.Join();
+                viewLayer?.Dispose();
+                pnNormal.Dispose();
+                pnTracker.Dispose();
+                sbTracker.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -82,7 +82,8 @@ namespace MPlayer.Controls
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
-            CreateMemoryBitmap();
+            // A view of no size, such as one in a minimized form, keeps the buffer it has.
+            if (ClientRectangle.Width > 0 && ClientRectangle.Height > 0) CreateMemoryBitmap();
         }
 
         /// <summary>

@@ -27,9 +27,12 @@ namespace MPlayer.Controls
                     new Rectangle(h, 0, h, h), new Rectangle(0, h, h, h)
                 };
                 bmpBkgndTile = new Bitmap(tileSize, tileSize);
-                var g = Graphics.FromImage(bmpBkgndTile);
-                g.Clear(clrTrans1);
-                g.FillRectangles(new SolidBrush(clrTrans2), rc);
+                using (var g = Graphics.FromImage(bmpBkgndTile))
+                using (var br = new SolidBrush(clrTrans2))
+                {
+                    g.Clear(clrTrans1);
+                    g.FillRectangles(br, rc);
+                }
             }
         }
 

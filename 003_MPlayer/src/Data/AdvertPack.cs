@@ -150,10 +150,10 @@ namespace MPlayer.Data
             // Out-of-range indexes are ignored silently rather than throwing.
             if (lhs < 0 || rhs < 0)
                 return;
-            if(lhs >= lstAdvert.Count || rhs >= lstAdvert.Count)
-                return;
             lock (apLock)
             {
+                if(lhs >= lstAdvert.Count || rhs >= lstAdvert.Count)
+                    return;
                 Advert tmp = lstAdvert[lhs];
                 lstAdvert[lhs] = lstAdvert[rhs];
                 lstAdvert[rhs] = tmp;

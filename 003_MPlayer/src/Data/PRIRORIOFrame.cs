@@ -25,8 +25,9 @@ namespace MPlayer.Data
         {
             // The bitmap is resized only when its size differs, so Width and Height reflect the
             // size after resizing.
+            Bitmap resized = null;
             if (width != bitmap.Width || height != bitmap.Height)
-                bitmap = MPlayer.Drawing.Imaging.ResizeImage(bitmap, width, height, mode);
+                bitmap = resized = MPlayer.Drawing.Imaging.ResizeImage(bitmap, width, height, mode);
 
             switch (type)
             {
@@ -51,6 +52,8 @@ namespace MPlayer.Data
                 default:
                     break;
             }
+            // The resized copy is this frame's own; the caller's bitmap stays.
+            resized?.Dispose();
         }
 
         private ImageCodecInfo jpgEncoder;

@@ -70,7 +70,7 @@ namespace MPlayer.Data
             if (item != null)
             {
                 if (Type == item.Type)
-                    return Filename.CompareTo(item.Filename);
+                    return string.Compare(Filename, item.Filename);
 
                 return Type.CompareTo(item.Type);
             }

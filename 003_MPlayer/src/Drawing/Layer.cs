@@ -22,12 +22,12 @@ namespace MPlayer.Drawing
             if (x0 < x1)
             {
                 left = Math.Max(x0, 0);
-                right = Math.Min(x1, Width - 1);
+                right = Math.Min(x1, Width);
             }
             else
             {
                 left = Math.Max(x1, 0);
-                right = Math.Min(x0, Width - 1);
+                right = Math.Min(x0, Width);
             }
             // A row outside the layer yields no line here, so nothing is drawn, but the returned
             // hue is still the one passed in.
@@ -56,12 +56,12 @@ namespace MPlayer.Drawing
             if (y0 < y1)
             {
                 top = Math.Max(y0, 0);
-                bottom = Math.Min(y1, Height - 1);
+                bottom = Math.Min(y1, Height);
             }
             else
             {
                 top = Math.Max(y1, 0);
-                bottom = Math.Min(y0, Height - 1);
+                bottom = Math.Min(y0, Height);
             }
             x = Math.Max(0, Math.Min(x, Width - 1));
             for (int y = top; y < bottom; y++)

@@ -34,7 +34,7 @@ namespace MPlayer.Drawing
 
         public override void Dispose()
         {
-            _binary.Close();
+            _binary?.Close();
             base.Dispose();
         }
 
@@ -59,6 +59,7 @@ namespace MPlayer.Drawing
         {
             try
             {
+                _binary?.Close();
                 _binary = new PRIRORIOBinary(binary);
                 SetViewSize(width, height);
             }
@@ -73,6 +74,7 @@ namespace MPlayer.Drawing
         {
             try
             {
+                _binary?.Close();
                 _binary = new PRIRORIOBinary(fname);
                 SetViewSize(width, height);
             }

@@ -118,8 +118,8 @@ namespace MPlayer.Drawing
         {
             // A negative size means "to the edge of the buffer"; the result is then clipped on
             // each side to 0..Width and 0..Height.
-            if (width < 0) { width = x + Width; }
-            if (height < 0) { height = y + Height; }
+            if (width < 0) { width = Width - x; }
+            if (height < 0) { height = Height - y; }
 
             if(x < 0)
             {

@@ -22,7 +22,7 @@ namespace MPlayer.Environment
                     // An unset or blank variable is set to the path; otherwise the path is appended.
                     if(string.IsNullOrWhiteSpace(currentPath))
                         System.Environment.SetEnvironmentVariable(LD_LIBRARY_PATH, path);
-                    else if(!currentPath.Contains(path) )
+                    else if(!currentPath.Split(System.IO.Path.PathSeparator).Contains(path) )
                     { 
                         string newPath = currentPath + System.IO.Path.PathSeparator + path;
                         System.Environment.SetEnvironmentVariable(LD_LIBRARY_PATH, newPath);

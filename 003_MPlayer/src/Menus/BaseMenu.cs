@@ -34,6 +34,7 @@ namespace MPlayer.Menus
 		{
 			// Removing the items drops the click handlers that AddMenu attached to them.
 			ctxMenu.Items.Clear();
+			ctxMenu.Dispose();
 		}
 		#endregion Method [IDisposable]
 

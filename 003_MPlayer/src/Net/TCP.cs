@@ -168,6 +168,7 @@ namespace MPlayer.Net
                         tcpClient.SendTimeout = tcpTimeout;
                         SendBytes = 0;
                     }
+                    else client.Close();
                 } catch {
                     client.Close();
                 }

@@ -308,6 +308,7 @@ namespace MPlayer.Controls.Items
 
                     // Blocks the caller until ffmpeg exits.
                     p.WaitForExit();
+                    p.Dispose();
                     item.Thumbnail = thumbnail;
                     break;
             }
