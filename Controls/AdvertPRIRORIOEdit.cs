@@ -170,7 +170,7 @@ namespace MPlayer.Controls
                 try
                 {
                     // The progress bar is shown only for movies.
-                    aniBox.ProgressVisible = EditResourceType == ResourceType.Movie ? true : false;
+                    aniBox.ProgressVisible = EditResourceType == ResourceType.Movie;
                     await Task.Run(() =>
                     {
                         aniBox.MakeMedia();

@@ -518,7 +518,7 @@ namespace MPlayer.Forms
 
 		private void updateProgress()
 		{
-			// ProgressChanged and StatusChenaged fire on worker threads, so the repaint is
+			// ProgressChanged and StatusChanged fire on worker threads, so the repaint is
 			// marshalled to the grid's thread.
 			if (dgClients.InvokeRequired)
 			{
@@ -673,7 +673,7 @@ namespace MPlayer.Forms
 				// Each new item gets handlers that repaint the progress column whenever its
 				// progress or status changes.
 				item.ProgressChanged += (s, e) => updateProgress();
-				item.StatusChenaged += (s, e) => updateProgress();
+				item.StatusChanged += (s, e) => updateProgress();
 				_lstClient.Add(item);
 			});
 

@@ -122,21 +122,21 @@ namespace MPlayer.Forms
             var items = lstImage.SelectedItems;
             if (items?.Count > 0)
             {
-              foreach (ListViewItem item2 in items)
+              foreach (ListViewItem row in items)
               {
                 // Reset the background on every attempt, so a row marked red by an earlier failure
                 // is cleared if it now succeeds.
-                item2.BackColor = System.Drawing.SystemColors.Window;
-                ImageInfo info = item2.Tag as ImageInfo;
+                row.BackColor = System.Drawing.SystemColors.Window;
+                ImageInfo info = row.Tag as ImageInfo;
                 try
                 {
-                  UpdateItem(item2, info);
-                  item2.Selected = false;
+                  UpdateItem(row, info);
+                  row.Selected = false;
                 }
                 catch (ArgumentException ex)
                 {
                   Exceptions.ExceptionInfo(ex);
-                  item2.BackColor = System.Drawing.Color.Red;
+                  row.BackColor = System.Drawing.Color.Red;
                 }
               }
             }
@@ -146,10 +146,10 @@ namespace MPlayer.Forms
       foreach(int i in splitSize)
       {
         // D2 pads to at least two digits, so 16 gives "btnSplit16" and 128 gives "btnSplit128".
-        DevComponents.DotNetBar.ButtonItem z = new DevComponents.DotNetBar.ButtonItem(string.Format("btnSplit{0:D2}", i), string.Format("{0} Pixel", i));
-        z.Click += handler;
-        z.Tag = i;
-        btnSplit.SubItems.Add(z);
+        DevComponents.DotNetBar.ButtonItem splitItem = new DevComponents.DotNetBar.ButtonItem(string.Format("btnSplit{0:D2}", i), string.Format("{0} Pixel", i));
+        splitItem.Click += handler;
+        splitItem.Tag = i;
+        btnSplit.SubItems.Add(splitItem);
       }
       
       btnSplit.AutoExpandOnClick = true;
@@ -195,15 +195,15 @@ namespace MPlayer.Forms
       }
       List<ListViewItem> list = new List<ListViewItem>();
       // The decoder list is fetched once per call, not once per file.
-      List<ImageCodecInfo> list2 = ImageCodecInfo.GetImageDecoders().ToList();
-      foreach (string text in files)
+      List<ImageCodecInfo> decoders = ImageCodecInfo.GetImageDecoders().ToList();
+      foreach (string file in files)
       {
         try
         {
-          ImageInfo info = new ImageInfo(text);
+          ImageInfo info = new ImageInfo(file);
           // Single throws when no decoder or more than one decoder matches the format. The catch
           // below then skips that file and shows a toast, so the rest of the batch still loads.
-          ImageCodecInfo imageCodecInfo = list2.Single((ImageCodecInfo image_codec) => info.ImageFormat.Guid == image_codec.FormatID);
+          ImageCodecInfo imageCodecInfo = decoders.Single((ImageCodecInfo codec) => info.ImageFormat.Guid == codec.FormatID);
           string formatDescription = imageCodecInfo.FormatDescription;
           ListViewItem listViewItem = new ListViewItem(info.Name)
           {

@@ -75,9 +75,9 @@ namespace MPlayer.Forms
 
         #region ClientManager
 
-        private ClientManager clientManger ;
+        private ClientManager clientManager;
 
-        public Client[] Clients => clientManger?.Clients;
+        public Client[] Clients => clientManager?.Clients;
 
         #endregion ClientManager
 
@@ -136,8 +136,8 @@ namespace MPlayer.Forms
                 RefreshAdvert();
                 RefreshResource();
 
-                clientManger = new ClientManager();
-                clientManger.Run();
+                clientManager = new ClientManager();
+                clientManager.Run();
 
                 DocLoaded = true;
             }
@@ -145,7 +145,7 @@ namespace MPlayer.Forms
         
         protected override void OnClosing(CancelEventArgs e)
         {
-            clientManger?.Stop();
+            clientManager?.Stop();
             saveLayout();
         }
 
@@ -183,7 +183,7 @@ namespace MPlayer.Forms
 
         #endregion Doc functions
 
-        #region ISignboardMenu implementatuion
+        #region ISignboardMenu implementation
 
         public void NewAdvertPack() { Document.NewAdvertPack(Resources.NewAdvert); }
 
@@ -231,14 +231,14 @@ namespace MPlayer.Forms
 
         public void ShowClient()
         {
-            using (Form frm = new ClientsForm(Document, clientManger))
+            using (Form frm = new ClientsForm(Document, clientManager))
             {
                 frm.StartPosition = FormStartPosition.CenterParent;
                 frm.ShowDialog();
             }
         }
 
-        #endregion ISignboardMenu implementatuion
+        #endregion ISignboardMenu implementation
 
         #region Init
 

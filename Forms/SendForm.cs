@@ -169,7 +169,7 @@ namespace MPlayer.Forms
                 _status = value;
                 // Begin resets Progress to 0, Success and Error set it to 100, and other statuses
                 // leave it alone. Because Progress is set first, ProgressChanged fires before
-                // StatusChenaged.
+                // StatusChanged.
                 switch(_status)
                 {
                     case SendStatus.Begin:
@@ -178,14 +178,14 @@ namespace MPlayer.Forms
                     case SendStatus.Error:
                         Progress = 100; break;
                 }
-                StatusChenaged?.Invoke(this, EventArgs.Empty);
+                StatusChanged?.Invoke(this, EventArgs.Empty);
             }
         }
         /// <summary>
         /// Occurs when [progress changed].
         /// </summary>
         public event EventHandler ProgressChanged;
-        public event EventHandler StatusChenaged;
+        public event EventHandler StatusChanged;
 
         /// <summary>
         /// The client value.

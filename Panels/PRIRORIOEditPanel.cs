@@ -128,11 +128,11 @@ namespace MPlayer.Panels
         {
             // The cast yields null when the drop carries no string array, and the drop is then
             // ignored.
-            string[] arys = e.Data.GetData(DataFormats.FileDrop) as string[];
-            if (arys == null)
+            string[] files = e.Data.GetData(DataFormats.FileDrop) as string[];
+            if (files == null)
                 return;
 
-            AddResources(arys);
+            AddResources(files);
         }
 
         #endregion
