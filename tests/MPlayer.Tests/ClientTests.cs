@@ -48,9 +48,12 @@ namespace MPlayer.Tests
                 ["Shop"] = new List<Client> { new Client("Door", "127.0.0.1", 7530), new Client("Nobody", "127.0.0.2", 7530) },
             };
 
+            // "Nobody" takes the connection and never answers, so its row fails only at the read timeout.
+            var silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Parse("127.0.0.2"), 7530);
             using (var controller = new Controller.Controller(folder, "Door"))
             using (var form = new ClientsForm(doc, new ClientManager()))
             {
+                silent.Start();
                 controller.Start();
                 form.Show();
                 var rows = Rows(form);
@@ -73,6 +76,7 @@ namespace MPlayer.Tests
                 Assert.Contains(sendInfos, i => i.Target.StartsWith("ADV_0000_"));
                 foreach (var info in sendInfos)
                     Assert.Equal(File.ReadAllBytes(info.FilePath), File.ReadAllBytes(Path.Combine(folder, info.Target)));
+                silent.Stop();
             }
         }
 
