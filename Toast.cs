@@ -19,7 +19,7 @@ namespace MPlayer
         {
             // Every notice appears as a message box owned by the control last given to SetParent,
             // or null before that.
-            MessageBoxEx.Show((IWin32Window)Instance.parentControl, message, caption);
+            MessageBoxEx.Show(Instance.parentControl, message, caption);
         }
 
         public void SetParent(Control parent)

@@ -558,7 +558,7 @@ namespace MPlayer.Forms
 				{
 					// The percentage covers the whole run, not one file, because TotalBytes is the
 					// sum of every file size. For example, 3,000 sent of 12,000 gives 25.
-					item.Progress = (int)((float)e.SendBytes / (float)e.TotalBytes * 100f);
+					item.Progress = (int)((float)e.SendBytes / e.TotalBytes * 100f);
 				};
 
 				// PING

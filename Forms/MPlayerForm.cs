@@ -500,9 +500,8 @@ namespace MPlayer.Forms
 
             if (this.DocForm != null)
             {
-                // Converts percent to a scale factor. For example, 150 becomes 1.5f; the float
-                // cast avoids integer division.
-                this.DocForm.DocZoom = (float)zoom / 100.0f;
+                // Converts percent to a scale factor. For example, 150 becomes 1.5f.
+                this.DocForm.DocZoom = zoom / 100.0f;
             }
         }
 

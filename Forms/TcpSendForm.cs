@@ -188,14 +188,14 @@ namespace MPlayer.Forms {
                 this.m_progress.BeginInvoke( ( MethodInvoker )( () => {
                     // Percentage of bytes sent so far, e.g. 512 of 2048 bytes gives 25. totalBytes
                     // must be nonzero.
-                    int progress = ( int )( ( (float)sendBytes / (float)totalBytes ) * 100.0f );
+                    int progress = ( int )( ( (float)sendBytes / totalBytes ) * 100.0f );
                     this.m_progress.Value = progress;
                     // A shift by 10 divides by 1024, e.g. 5,242,880 bytes shows as 5120KB.
                     this.m_progress.Text = $"{sendBytes >> 10}KB / {totalBytes >> 10}KB";
                 } ) );
             }
             else {
-                int progress = ( int )( ( (float)sendBytes / (float)totalBytes ) * 100.0f );
+                int progress = ( int )( ( (float)sendBytes / totalBytes ) * 100.0f );
                 this.m_progress.Value = progress;
                 // A shift by 20 divides by 1,048,576, e.g. 5,242,880 bytes shows as 5MB.
                 this.m_progress.Text = $"{sendBytes >> 20}MB / {totalBytes >> 20}MB";
