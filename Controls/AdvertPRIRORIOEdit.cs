@@ -120,7 +120,7 @@ namespace MPlayer.Controls
             if(File.Exists(filename))
             {
                 string ext = Path.GetExtension(filename).ToLower();
-                return Array.IndexOf(PRIRORIOBinary.ImageExtentions, ext) >= 0;
+                return Array.IndexOf(PRIRORIOBinary.ImageExtensions, ext) >= 0;
             }
             return false;
         }
@@ -130,7 +130,7 @@ namespace MPlayer.Controls
             if(File.Exists(filename))
             {
                 string ext = Path.GetExtension(filename).ToLower();
-                return Array.IndexOf(PRIRORIOBinary.MovieExtentions, ext) >= 0;
+                return Array.IndexOf(PRIRORIOBinary.MovieExtensions, ext) >= 0;
             }
             return false;
         }

@@ -65,8 +65,8 @@ namespace MPlayer.Controls
         /// </summary>
         protected override void OnDragOver(DragEventArgs drgevent)
         {
-            Point tempP = this.PointToClient(new Point(drgevent.X, drgevent.Y));
-            var selectNode = GetNodeAt(tempP);
+            Point clientPoint = this.PointToClient(new Point(drgevent.X, drgevent.Y));
+            var selectNode = GetNodeAt(clientPoint);
             if (selectNode != null)
             {
                 if (drgevent.Data.GetDataPresent(DataFormats.FileDrop))

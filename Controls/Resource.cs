@@ -105,28 +105,28 @@ namespace MPlayer.Controls
         public void UpdateValue()
         {
             // A limit of zero or less gives 0%, which avoids dividing by zero.
-            Percent = _limitSize > 0 ? ((double)_totalSize / (double)_limitSize * 100.0) : 0;
-            string a, b;
-            double s = (double)TotalSize;
-            int sfx1 = 0;
+            Percent = _limitSize > 0 ? ((double)_totalSize / _limitSize * 100.0) : 0;
+            string used, limit;
+            double usedSize = TotalSize;
+            int usedSuffix = 0;
             // Divides by 1024 until the value is below 1024. For example, 1,572,864 bytes becomes
             // "1.5MB".
-            while(s >= 1024)
+            while(usedSize >= 1024)
             {
-                s /= 1024;
-                sfx1++;
+                usedSize /= 1024;
+                usedSuffix++;
             }
-            double l = (double)LimitSize;
-            int sfx2 = 0;
-            while (l >= 1024)
+            double limitSize = LimitSize;
+            int limitSuffix = 0;
+            while (limitSize >= 1024)
             {
-                l /= 1024;
-                sfx2++;
+                limitSize /= 1024;
+                limitSuffix++;
             }
             // Values of 1024 TB or more step past the last suffix and throw.
-            a = s.ToString("0.0", CultureInfo.InvariantCulture) + _suffix[sfx1];
-            b = l.ToString("0.0", CultureInfo.InvariantCulture) + _suffix[sfx2];
-            Text = String.Format("{0} / {1} ({2:f1}%)", a, b, Percent);
+            used = usedSize.ToString("0.0", CultureInfo.InvariantCulture) + _suffix[usedSuffix];
+            limit = limitSize.ToString("0.0", CultureInfo.InvariantCulture) + _suffix[limitSuffix];
+            Text = String.Format("{0} / {1} ({2:f1}%)", used, limit, Percent);
             TextColor = getColor(Percent);
         }
 

@@ -229,13 +229,13 @@ namespace MPlayer.Data
                         {"play", EffectPlay} 
                     };
 
-                    JArray itmes = new JArray();
+                    JArray items = new JArray();
                     // A background of -1 or below leaves out both the bgidx key and the
                     // full-screen background item, which otherwise always comes first in Items.
                     if (Background >= 0)
                     {
                         obj.Add("bgidx", Background);
-                        itmes.Add(new JObject()
+                        items.Add(new JObject()
                         {
                             {"Degree", 0},
                             {"Fix", false},
@@ -254,12 +254,12 @@ namespace MPlayer.Data
                         JObject o = a.GetExportData(bServer);
                         // Adverts that return null export data are skipped and do not count toward
                         // the file being written.
-                        if (o != null) itmes.Add(o);
+                        if (o != null) items.Add(o);
                     });
-                    obj.Add("Items", itmes);
+                    obj.Add("Items", items);
                     // With a background the item count is at least one, so the file is written
                     // even when no advert yields data.
-                    if (itmes.Count > 0)
+                    if (items.Count > 0)
                     {
                         File.WriteAllText(Path.Combine(path, fname), obj.ToString(Newtonsoft.Json.Formatting.None));
                         return true;

@@ -35,8 +35,8 @@ namespace MPlayer.Data
         /// </summary>
         static readonly int HEADER_LENGTH = 16 * 4;
 
-        public static readonly string[] ImageExtentions = new string[] { ".bmp", ".jpg", ".gif", ".png", ".tiff" };
-        public static readonly string[] MovieExtentions = new string[] { ".avi", ".mp4", ".mpeg" };
+        public static readonly string[] ImageExtensions = new string[] { ".bmp", ".jpg", ".gif", ".png", ".tiff" };
+        public static readonly string[] MovieExtensions = new string[] { ".avi", ".mp4", ".mpeg" };
 
         private enum Format : uint
         {

@@ -50,18 +50,18 @@ namespace MPlayer.Drawing
                 case ResizeMode.FitWidth:
                     // Fit modes keep the aspect ratio from the source rectangle. Example: FitWidth
                     // to 100 with a 200x50 source gives 100x25.
-                    ratio = (float)width / (float)srcRect.Width;
+                    ratio = (float)width / srcRect.Width;
                     nWidth = width;
                     nHeight = (int)(srcRect.Height * ratio);
                     break;
                 case ResizeMode.FitHeight:
-                    ratio = (float)height / (float)srcRect.Height;
+                    ratio = (float)height / srcRect.Height;
                     nWidth  = (int)(srcRect.Width * ratio);
                     nHeight = height;
                     break;
                 case ResizeMode.FitAuto:
-                    double xRatio = (float)width / (float)srcRect.Width;
-                    double yRatio = (float)height / (float)srcRect.Height;
+                    double xRatio = (float)width / srcRect.Width;
+                    double yRatio = (float)height / srcRect.Height;
                     // FitAuto takes the smaller ratio so the whole image fits within width by
                     // height.
                     ratio = xRatio < yRatio ? xRatio : yRatio;

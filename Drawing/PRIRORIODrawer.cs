@@ -87,12 +87,12 @@ namespace MPlayer.Drawing
 
         private int GetEffectWidth()
         {
-            return (int)((float)_binary.Width * _drawerRatioX);
+            return (int)(_binary.Width * _drawerRatioX);
         }
         
         private int GetEffectHeight()
         {
-            return (int)((float)_binary.Height * _drawerRatioY);
+            return (int)(_binary.Height * _drawerRatioY);
         }
 
         public override void SetViewSize(int width, int height)
@@ -105,13 +105,13 @@ namespace MPlayer.Drawing
                 case PRIRORIOType.ZlibImage:
                     // Images share one ratio taken from the width so their aspect is kept; movies
                     // scale each axis separately.
-                    _drawerRatioX = _drawerRatioY = (float)Width/(float)_binary.Width;
+                    _drawerRatioX = _drawerRatioY = (float)Width/_binary.Width;
                     break;
                 case PRIRORIOType.JpegMovie:
                 case PRIRORIOType.GZipMovie:
                 case PRIRORIOType.ZlibMovie:
-                    _drawerRatioX = (float)Width/(float)_binary.Width;
-                    _drawerRatioY = (float)Height/(float)_binary.Height;
+                    _drawerRatioX = (float)Width/_binary.Width;
+                    _drawerRatioY = (float)Height/_binary.Height;
                     break;
                 default:
                     break;

@@ -150,14 +150,14 @@ namespace MPlayer.Drawing
         public static void Nscale8x3(ref RGB rgb, byte scale)
         {
             int scale_fixed = scale + 1;
-            rgb.R = (byte)(((Int32)(rgb.R) * (scale_fixed)) >> 8);
-            rgb.G = (byte)(((Int32)(rgb.G) * (scale_fixed)) >> 8);
-            rgb.B = (byte)(((Int32)(rgb.B) * (scale_fixed)) >> 8);
+            rgb.R = (byte)((rgb.R * scale_fixed) >> 8);
+            rgb.G = (byte)((rgb.G * scale_fixed) >> 8);
+            rgb.B = (byte)((rgb.B * scale_fixed) >> 8);
         }
 
         public static byte Scale8(byte i, byte scale)
         {
-            return (byte)(((int)i * (1 + scale)) >> 8);
+            return (byte)((i * (1 + scale)) >> 8);
         }
 
         /// <summary>
@@ -166,7 +166,7 @@ namespace MPlayer.Drawing
         /// </summary>
         public static byte Scale8_video(byte i, byte scale)
         {
-            int j = (int)((i * scale) >> 8);
+            int j = (i * scale) >> 8;
 
             int nonzeroscale = (i != 0 && scale != 0) ? 1 : 0;
 
@@ -175,7 +175,7 @@ namespace MPlayer.Drawing
 
         private void Combine()
         {
-            mColor = (uint)(((uint)aVal << 24) | ((uint)rVal << 16) | ((uint)gVal << 8) | bVal);
+            mColor = ((uint)aVal << 24) | ((uint)rVal << 16) | ((uint)gVal << 8) | bVal;
         }
 
         private void UpdateRGB()

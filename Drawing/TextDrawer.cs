@@ -47,7 +47,7 @@ namespace MPlayer.Drawing
                 _txtItems.Clear();
                 foreach (var ch in text)
                 {
-                    var item = new DrawerItem((UInt16)ch, height);
+                    var item = new DrawerItem(ch, height);
                     item.SetAttr(attr);
                     _txtItems.Add(item);
                 }
@@ -99,7 +99,7 @@ namespace MPlayer.Drawing
                     if (idx < _txtItems.Count)
                         _txtItems[idx].Unicode = ch;
                     else
-                        _txtItems.Add(new DrawerItem((UInt16)ch, height));
+                        _txtItems.Add(new DrawerItem(ch, height));
                     idx++;
                 }
                 Singleton<FontHelper>.Instance.GetDrawItems(_txtItems, height);

@@ -1221,9 +1221,9 @@ namespace MPlayer.EffectService {
 
             // Arc length from the centre column out to the edge; each column's arc position is
             // taken relative to this value.
-            int prev = 0, actual = (int)Math.Round(Math.Acos((float)r / R) * R);
+            int prev = 0, actual = (int)Math.Round(Math.Acos(r / R) * R);
             for(idx = 0; idx < rect.Width; idx++) {
-                int dy = (int)Math.Round(Math.Acos((float)Math.Abs(r - (idx + 1)) / R) * R);
+                int dy = (int)Math.Round(Math.Acos(Math.Abs(r - (idx + 1)) / R) * R);
                 // Per-column step along the arc: the change in arc length from the previous
                 // column. The running sum in m_ptCircle maps a screen column to a source column in
                 // the special layer.

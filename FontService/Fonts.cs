@@ -164,11 +164,11 @@ namespace MPlayer.FontService
             }
             LoadSystemFont = true;
         }
-        public void AddFontFace(string file, int[] indexs)
+        public void AddFontFace(string file, int[] indexes)
         {
             try
             {
-                foreach (int index in indexs)
+                foreach (int index in indexes)
                 {
                     Face fnt = new Face(_ftLibrary, file, index);
                     FontFamilies.Add(new FontFamily(fnt, file));
@@ -201,7 +201,7 @@ namespace MPlayer.FontService
         {
             // The index wraps by count, and an empty list causes a division by zero.
             Face fnt = FontFamilies[item.FA_Index % FontFamilies.Count].Face;
-            uint ucs = (uint)item.Unicode;
+            uint ucs = item.Unicode;
             // Glyph index 0 means the face lacks the character, so DefaultFont is used;
             // DefaultFont must be set first.
             if (fnt.GetCharIndex(ucs) != 0) return fnt;
@@ -225,7 +225,7 @@ namespace MPlayer.FontService
                     // staying on each face.
                     fnt.SetPixelSizes(0, (uint)height);
 
-                    uint index = fnt.GetCharIndex((uint)i.Unicode);
+                    uint index = fnt.GetCharIndex(i.Unicode);
                     fnt.LoadGlyph(index, LoadFlags.Default, LoadTarget.Normal);
 
                     float v1 = (float)fnt.Glyph.Metrics.HorizontalBearingY;
@@ -241,7 +241,7 @@ namespace MPlayer.FontService
                 items.ForEach(i =>
                 {
                     Face fnt = GetCharFace(i);
-                    uint index = fnt.GetCharIndex((uint)i.Unicode);
+                    uint index = fnt.GetCharIndex(i.Unicode);
                     fnt.LoadGlyph(index, flags, LoadTarget.Normal);
                     fnt.Glyph.RenderGlyph(RenderMode.Normal);
                     i.SetFTBitmap(fnt.Glyph, penY);

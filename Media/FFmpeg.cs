@@ -72,7 +72,7 @@ namespace MPlayer.Media
 		{
 			// Sets a static flag shared by all instances, and points the bindings at the FFmpeg
 			// libraries this system has.
-			if (_registLibrary == false) _registLibrary = true;
+			_registLibrary = true;
 			Layout.UseSystemLibraries();
 		}
 

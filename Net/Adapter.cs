@@ -51,7 +51,7 @@ namespace MPlayer.Net
             {
                 // UseShellExecute must stay true for the "runas" verb to request elevation; netsh
                 // needs administrator rights to change addressing.
-                ProcessStartInfo setProccess = new ProcessStartInfo("cmd.exe") {
+                ProcessStartInfo setProcess = new ProcessStartInfo("cmd.exe") {
                     UseShellExecute = true,
                     WindowStyle = ProcessWindowStyle.Hidden,
                     Verb="runas",
@@ -59,7 +59,7 @@ namespace MPlayer.Net
             };
                 // The process is started and not waited on, so the address change may still be
                 // running when this returns.
-                Process.Start(setProccess);
+                Process.Start(setProcess);
             }
             catch (System.Exception ex)
             {

@@ -43,8 +43,7 @@ namespace MPlayer.Net
             {
                 // Only three-column lines (address, physical address, type) count, which skips
                 // interface and header lines.
-                var items = Regex.Split(line, @"\s+").Where(i => !string.IsNullOrWhiteSpace(i)).ToList();
-                return items;
+                return Regex.Split(line, @"\s+").Where(i => !string.IsNullOrWhiteSpace(i)).ToList();
             })
                 .Where(items => items.Count == 3)
                 .Where(items => items[0].IndexOf(string.Format("{0}.{1}.{2}.", addr[0], addr[1], addr[2])) >= 0)

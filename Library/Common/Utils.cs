@@ -163,7 +163,7 @@ namespace MPlayer.Library.Common
                 lstHash.ForEach(h =>
                 {
                     // Text form has one line per file: name, size, and 32 hex digits of MD5.
-                    sb.AppendLine(string.Format("{0},{1},{2}", h.filename, (int)h.filesize, h.hash));
+                    sb.AppendLine(string.Format("{0},{1},{2}", h.filename, h.filesize, h.hash));
                 });
             }
             return sb.ToString();

@@ -42,8 +42,8 @@ namespace MPlayer.Tests
         public void FileDialogs_OfferExactlyTheKindsTheImportTakes()
         {
             string[] Patterns(string filter) => filter.Split('|').Where((part, i) => i % 2 == 1).SelectMany(p => p.Split(';')).Select(p => p.TrimStart('*')).OrderBy(p => p).ToArray();
-            Assert.Equal(PRIRORIOBinary.ImageExtentions.OrderBy(e => e), Patterns(Resources.DLG_ImageFilter));
-            Assert.Equal(PRIRORIOBinary.MovieExtentions.OrderBy(e => e), Patterns(Resources.DLG_MovieFilter));
+            Assert.Equal(PRIRORIOBinary.ImageExtensions.OrderBy(e => e), Patterns(Resources.DLG_ImageFilter));
+            Assert.Equal(PRIRORIOBinary.MovieExtensions.OrderBy(e => e), Patterns(Resources.DLG_MovieFilter));
         }
 
         [Fact]
